@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShowPointsWonCardAnimEvent : MonoBehaviour
+{
+	public HighScoreMenu highScoreScript;
+
+	public void PlayPointsWon()
+	{
+		highScoreScript.ShowPointsWonCard();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class StartMenuAnimEvent : MonoBehaviour 
+{
+	public void StartAnimationSound()
+	{
+		SoundManager.Instance.SoundReadyGoCountdown();
+	}
+}

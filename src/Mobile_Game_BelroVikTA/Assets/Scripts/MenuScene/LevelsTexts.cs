@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+[System.Serializable]
+public class LevelsTexts
+{
+    public Text[] lockTexts;
+    public Text[] pointsToNextStars;
+    public Text[] playButtons;
+}

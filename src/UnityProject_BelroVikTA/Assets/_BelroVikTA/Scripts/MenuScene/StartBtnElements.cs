@@ -1,0 +1,6 @@
+[System.Serializable]
+public class StartBtnElements
+{
+    public LogoAnimationAnimEvent logoEvent;
+    public CrossPromotionAnimEvent crossEvent;
+}
