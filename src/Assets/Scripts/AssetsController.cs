@@ -400,7 +400,7 @@ public class AssetsController : MonoBehaviour
 		}
 		if(m_DecompressThread != null)
 		{
-			m_DecompressThread.Abort ();
+			m_DecompressThread.Join ();
 			m_DecompressThread = null;
 		}
 		//idemo na checkovanje da bi se bar redovna verzija ucitala

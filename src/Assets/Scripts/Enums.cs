@@ -91,4 +91,22 @@ public class Enums : MonoBehaviour
 		DEFAULT
 	}
 
+	public enum WorldPosition
+	{
+		World1 = 0,
+		World2 = 1
+	}
+	public enum GalleryLevelsPosition
+	{
+		Level1 = 0,
+		Level2,
+		Level3,
+		Level4,
+		Level5,
+		Level6,
+		Level7,
+		Level8,
+		Level9,
+		Level10
+	}
 }

@@ -1416,7 +1416,7 @@ public class LanguageManager : MonoBehaviour {
 	public static string PlasterTrowel = "Plaster Trowel";
 	public static string Dartboard = "Dartboard";
 	public static string NursesCap = "Nurse's Cap";
-	public static string AnatomyMannequin = "Dartboard";
+	public static string AnatomyMannequin = "Anatomy Mannequin";
 	public static string Vases = "Vases";
 	public static string Peacock = "Peacock";
 	public static string Metronome = "Metronome";

@@ -87,7 +87,7 @@ public class TutorialMenu : MonoBehaviour {
 
         switch (TutorialPhases) {
             case Enums.TutorialPhases.HIDDEN_OBJECTS:
-                loremIspum = LanguageManager.tutorialSentenceHiddenObjectsHalloween;
+                loremIspum = LanguageManager.tutorialSentenceHiddenObjects;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
                     loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
                 }
