@@ -133,6 +133,10 @@ public class AssetsController : MonoBehaviour
 			{
 				LoadBundleFromDisk();
 			}
+			else
+			{
+				checkingDone = true;
+			}
 		}
 		//postoje lokalno
 		else if (versionNumberToCompare == PlayerPrefs.GetString(stringForComparation, "0")[0])

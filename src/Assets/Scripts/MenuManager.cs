@@ -1,8 +1,12 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class MenuManager : MonoBehaviour
 {
 	public Menu CurrentMenu;
+
+	// Menus that stay open under the ones shown over them
+	private List<Menu> menusUnder = new List<Menu>();
 
 	// Closes the current menu and opens the given one
 	public void ShowMenu(GameObject menu)
@@ -11,18 +15,26 @@ public class MenuManager : MonoBehaviour
 		{
 			CurrentMenu.Close();
 		}
-		ShowMenuWithoutClosePreviousMenu(menu);
+		menusUnder.Clear();
+		Open(menu);
 	}
 
 	public void ShowMenuWithoutClosePreviousMenu(GameObject menu)
 	{
-		CurrentMenu = menu.GetComponent<Menu>();
-		CurrentMenu.Open();
+		menusUnder.Add(CurrentMenu);
+		Open(menu);
 	}
 
+	// Closes the menu; when it was shown over another, that one is current again
 	public void CloseMenu(GameObject menu)
 	{
-		menu.GetComponent<Menu>().Close();
+		Menu closing = menu.GetComponent<Menu>();
+		closing.Close();
+		if (closing == CurrentMenu && menusUnder.Count > 0)
+		{
+			CurrentMenu = menusUnder[menusUnder.Count - 1];
+			menusUnder.RemoveAt(menusUnder.Count - 1);
+		}
 	}
 
 	public void EnableObject(GameObject obj)
@@ -33,5 +45,11 @@ public class MenuManager : MonoBehaviour
 	public void DisableObject(GameObject obj)
 	{
 		obj.SetActive(false);
+	}
+
+	void Open(GameObject menu)
+	{
+		CurrentMenu = menu.GetComponent<Menu>();
+		CurrentMenu.Open();
 	}
 }

@@ -122,6 +122,7 @@ public class CharacterMenu : MonoBehaviour {
         frameText.text = loremIspum;
         if (CharacterMenuPhases == Enums.CharacterMenuPhases.SHOW_4) {
             nextStepInTutorialButton.interactable = false;
+            TapToContinueText.SetActive(false);
             yesNoButtons.SetActive(true);
         }
     }
