@@ -14,6 +14,10 @@ public class HostCommands
 
     public bool Quit { get; private set; }
 
+    // Frames of `wait` at the pace of a device (1/30 s of wall time each), as the interactive host runs them:
+    // work the game does on threads of its own (unpacking a level) then takes the time it takes on a device.
+    public bool RealTime { get; set; }
+
     // Runs one command line and writes what it prints (and new logged exceptions and errors) to output.
     public void Execute(string line, TextWriter output)
     {
@@ -29,12 +33,24 @@ public class HostCommands
         else if (command == "key" && rest.ToLowerInvariant() == "escape") { Input.SetKeyUp(KeyCode.Escape); PlayerLoop.RunFrame(); }
         else if (command == "pinch" && (rest == "in" || rest == "out")) Pinch(rest == "out");
         else if (command == "drag" && numbers != null && numbers.Length == 2) Drag(new Vector2(numbers[0], numbers[1]));
-        else if (command == "wait" && numbers != null && numbers.Length == 1 && numbers[0] >= 0f) PlayerLoop.RunFor(numbers[0]);
+        else if (command == "wait" && numbers != null && numbers.Length == 1 && numbers[0] >= 0f) Wait(numbers[0]);
         else if (command == "show" && rest.Length == 0) { Show(output); return; }
         else if (command == "prefs" && rest.Length == 0) { Prefs(output); return; }
         else if (command == "quit" && rest.Length == 0) { Quit = true; return; }
         else { output.WriteLine(Usage); return; }
         PrintNewErrors(output);
+    }
+
+    void Wait(float seconds)
+    {
+        if (!RealTime) { PlayerLoop.RunFor(seconds); return; }
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        for (int frame = 1; frame <= Math.Round(seconds / PlayerLoop.FrameTime); frame++)
+        {
+            PlayerLoop.RunFrame();
+            int ahead = (int)(frame * PlayerLoop.FrameTime * 1000 - clock.ElapsedMilliseconds);
+            if (ahead > 0) System.Threading.Thread.Sleep(ahead);
+        }
     }
 
     static float[] Numbers(string text)

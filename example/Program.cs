@@ -21,7 +21,7 @@ public static class Program
             return 1;
         }
 
-        HostCommands host = new HostCommands();
+        HostCommands host = new HostCommands { RealTime = true };
         string line;
         while (!host.Quit && !PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null)
         {
