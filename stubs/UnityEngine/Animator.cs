@@ -6,18 +6,13 @@ namespace UnityEngine
 {
     public struct AnimatorStateInfo
     {
-        internal int fullHash, shortHash;
         internal float time;
         public float normalizedTime { get { return time; } }
-        public int fullPathHash { get { return fullHash; } }
-        public int shortNameHash { get { return shortHash; } }
-        public bool IsName(string name) { int h = Animator.StringToHash(name); return h == fullHash || h == shortHash; }
     }
 
     public sealed class Animator : Behaviour
     {
         float normalizedTime;
-        int shortHash;
 
         // Harness: length in seconds of every state (1 s unless a scene builder sets it).
         public float stateLength = 1f;
@@ -38,32 +33,18 @@ namespace UnityEngine
             return unchecked((int)~crc);
         }
 
-        public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-        public void Play(string stateName, int layer, float normalizedTime)
+        public void Play(int stateNameHash, int layer, float normalizedTime)
         {
-            int dot = stateName.LastIndexOf('.');
-            int full = StringToHash(dot >= 0 ? stateName : "Base Layer." + stateName);
-            Enter(full, StringToHash(dot >= 0 ? stateName.Substring(dot + 1) : stateName), normalizedTime);
-        }
-        public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
-        public void Play(int stateNameHash, int layer, float normalizedTime) { Enter(stateNameHash, stateNameHash, normalizedTime); }
-
-        void Enter(int full, int shortName, float time)
-        {
-            bool same = full == currentStateHash;
-            currentStateHash = full;
-            shortHash = shortName;
-            if (float.IsNegativeInfinity(time)) { if (!same) normalizedTime = 0f; }
-            else normalizedTime = time;
+            currentStateHash = stateNameHash;
+            this.normalizedTime = normalizedTime;
         }
 
         // A trigger moves the animator on to a new state, which starts at time 0.
-        public void SetTrigger(string name) { SetTrigger(StringToHash(name)); }
         public void SetTrigger(int id) { lastTrigger = id; triggers.Add(id); normalizedTime = 0f; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo { fullHash = currentStateHash, shortHash = shortHash, time = normalizedTime };
+            return new AnimatorStateInfo { time = normalizedTime };
         }
 
         internal override void EngineEnable() { normalizedTime = 0f; }

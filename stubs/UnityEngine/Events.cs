@@ -14,6 +14,5 @@ namespace UnityEngine.Events
         public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
         // Harness: how many listeners are wired.
-        public int listenerCount { get { return listeners.Count; } }
     }
 }

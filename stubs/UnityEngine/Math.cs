@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types (Vector2/3, Quaternion, Mathf, Bounds, Ray, Color, Rect, Random) (engine not available here).
+// Stand-in for Unity's math types (Vector2/3, Quaternion, Mathf, Bounds, Ray, Color, Random) (engine not available here).
 using System;
 using System.Globalization;
 
@@ -43,8 +43,6 @@ namespace UnityEngine
         }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 right { get { return new Vector3(1, 0, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -78,30 +76,7 @@ namespace UnityEngine
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
-        // Unity's convention: rotate around z, then x, then y (degrees).
-        public static Quaternion Euler(float ex, float ey, float ez)
-        {
-            return AngleAxis(ey, Vector3.up) * AngleAxis(ex, Vector3.right) * AngleAxis(ez, Vector3.forward);
-        }
-        public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            Vector3 n = axis.normalized; double half = angle * Math.PI / 360.0; float s = (float)Math.Sin(half);
-            return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
-        }
         public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                double sinx = 2.0 * (w * x - y * z);
-                double ex = Math.Abs(sinx) >= 1 ? Math.Sign(sinx) * Math.PI / 2 : Math.Asin(sinx);
-                double ey = Math.Atan2(2.0 * (w * y + x * z), 1 - 2.0 * (x * x + y * y));
-                double ez = Math.Atan2(2.0 * (w * z + x * y), 1 - 2.0 * (x * x + z * z));
-                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
-            }
-        }
-        static float Degrees(double rad) { double d = rad * 180.0 / Math.PI % 360; return (float)(d < 0 ? d + 360 : d); }
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
             return new Quaternion(
@@ -180,15 +155,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Color && Equals((Color)o); }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1; }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
-    }
-
-    public struct Rect
-    {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-        public Vector2 position { get { return new Vector2(x, y); } }
-        public Vector2 size { get { return new Vector2(width, height); } }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
     }
 
     public static class Random

@@ -28,7 +28,6 @@ namespace UnityEngine
         public float time { get; private set; }
         public int timesPlayed { get; private set; }    // harness: how often Play started it
         public bool isPlaying { get { return playing; } }
-        public bool isStopped { get { return !playing; } }
 
         public void Play() { Play(true); }
         public void Play(bool withChildren) { foreach (ParticleSystem ps in Systems(withChildren)) ps.Begin(); }

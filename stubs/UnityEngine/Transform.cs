@@ -20,9 +20,7 @@ namespace UnityEngine
         }
 
         public Vector3 localPosition { get { return localPositionField; } set { localPositionField = value; } }
-        public Quaternion localRotation { get { return localRotationField; } set { localRotationField = value; } }
         public Vector3 localScale { get { return localScaleField; } set { localScaleField = value; } }
-        public Vector3 localEulerAngles { get { return localRotationField.eulerAngles; } set { localRotationField = Quaternion.Euler(value); } }
 
         public Vector3 position
         {
@@ -34,7 +32,6 @@ namespace UnityEngine
             get { return parentField == null ? localRotationField : parentField.rotation * localRotationField; }
             set { localRotationField = parentField == null ? value : Quaternion.Inverse(parentField.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentField == null ? localScaleField : Vector3.Scale(parentField.lossyScale, localScaleField); } }
 
         public Vector3 TransformPoint(Vector3 p)
@@ -103,7 +100,6 @@ namespace UnityEngine
     {
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
 
         public Vector2 anchoredPosition
@@ -111,6 +107,5 @@ namespace UnityEngine
             get { return localPosition; }
             set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
         }
-        public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
     }
 }

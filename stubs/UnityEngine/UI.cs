@@ -29,7 +29,6 @@ namespace UnityEngine.UI
     public abstract class Graphic : MonoBehaviour
     {
         public Color color { get; set; } = Color.white;
-        public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
     public sealed class Text : Graphic
