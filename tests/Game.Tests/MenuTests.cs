@@ -288,4 +288,18 @@ public class MenuTests : GameTest
         Assert.Equal(7, GeneralSettings.numberOfAppStarts);
         Assert.True(MenuOpen("LevelMenu1"));
     }
+
+    [Fact]
+    public void SavedProgress_UnlocksTheMenusSaveAreReadBack()
+    {
+        string[] worldTwo = { "Six", "SixTA", "Seven", "SevenTA", "Eight", "EightTA", "Nine", "NineTA", "Ten", "TenTA" };
+        StartMenu(false, names.Concat(worldTwo).Select(n => ("starsWonLevel" + n, (object)3)).Append(("starsInWorldOne", 35)).ToArray());
+        Commands("click Start", "wait 3", "click PlayWorld1", "wait 0.1", "click Back", "wait 1.2", "click PlayWorld2", "wait 0.1");
+
+        Restart(false, false);
+        Assert.Equal(new[] { 1, 1 }, Variables.isWorldUnlocked);
+        Assert.All(Variables.isLevelUnlocked, unlocked => Assert.Equal(1, unlocked));
+        Assert.All(Variables.isWorld2LevelUnlocked, unlocked => Assert.Equal(1, unlocked));
+        Assert.Equal(new[] { 9, 10 }, new[] { GeneralSettings.numberOfUnlockedLevelInWorldOne, GeneralSettings.numberOfUnlockedLevelInWorldTwo });
+    }
 }
