@@ -47,6 +47,17 @@ public abstract class GameTest : IDisposable
         catch (IOException) { }   // a file still being written by a download thread
     }
 
+    // An app start at the menu, with these prefs saved before and the downloads from serverURL.
+    protected void StartMenu(string serverURL, params (string key, object value)[] saved)
+    {
+        foreach (var s in saved)
+            if (s.value is float f) PlayerPrefs.SetFloat(s.key, f); else PlayerPrefs.SetInt(s.key, (int)s.value);
+        PlayerPrefs.Save();
+        GeneralSettings.serverURL = serverURL;
+        Scenes.Register("Menu");
+        Assert.Null(Scenes.Start("Menu"));
+    }
+
     // Starts at a level scene as the host does, and runs until the words are listed.
     protected void StartLevel(string scene, int world = -1, int index = -1)
     {

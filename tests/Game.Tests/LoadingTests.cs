@@ -40,13 +40,9 @@ public class LoadingTests : GameTest, IDisposable
     static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
     // An app start at the menu (settings, versions, ads order and cross promo read), with these prefs saved before.
-    void StartMenu(params (string key, int value)[] prefs)
+    void StartMenu(params (string key, object value)[] prefs)
     {
-        GeneralSettings.serverURL = "http://127.0.0.1:" + port + "/";
-        foreach (var pref in prefs) PlayerPrefs.SetInt(pref.key, pref.value);
-        PlayerPrefs.Save();
-        Scenes.Register("Menu");
-        Assert.Null(Scenes.Start("Menu"));
+        StartMenu("http://127.0.0.1:" + port + "/", prefs);
         Run("wait 1");
     }
 

@@ -18,15 +18,7 @@ public class MenuTests : GameTest
 
     // Saved progress (ints, floats), then the app's start at Menu; online: the content server's files (file://).
     void StartMenu(bool online, (string, object)[] progress, params (string, object)[] more) { StartMenu(online, progress.Concat(more).ToArray()); }
-    void StartMenu(bool online, params (string key, object value)[] saved)
-    {
-        foreach (var s in saved)
-            if (s.value is float f) PlayerPrefs.SetFloat(s.key, f); else PlayerPrefs.SetInt(s.key, (int)s.value);
-        PlayerPrefs.Save();
-        GeneralSettings.serverURL = online ? Server() : "file:///no-game-server/";
-        Scenes.Register("Menu");
-        Assert.Null(Scenes.Start("Menu"));
-    }
+    void StartMenu(bool online, params (string key, object value)[] saved) { StartMenu(online ? Server() : "file:///no-game-server/", saved); }
 
     static string Server()
     {
