@@ -39,13 +39,6 @@ namespace UnityEngine
         public Component GetComponentInParent(Type type) { return gameObjectField.GetComponentInParent(type); }
 
         public void SendMessage(string methodName) { gameObjectField.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObjectField.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, SendMessageOptions options) { gameObjectField.SendMessage(methodName, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObjectField.SendMessage(methodName, value, options); }
-        public void SendMessageUpwards(string methodName) { gameObjectField.SendMessageUpwards(methodName); }
-        public void SendMessageUpwards(string methodName, object value) { gameObjectField.SendMessageUpwards(methodName, value); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { gameObjectField.SendMessageUpwards(methodName, options); }
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { gameObjectField.SendMessageUpwards(methodName, value, options); }
     }
 
     public class Behaviour : Component

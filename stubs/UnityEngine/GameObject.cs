@@ -5,8 +5,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
@@ -133,21 +131,10 @@ namespace UnityEngine
         }
 
         // ---- messages: any public or private instance method of that name on this object's MonoBehaviours ----
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        public void SendMessage(string methodName) { SendMessage(methodName, null); }
+        public void SendMessage(string methodName, object value)
         {
-            if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            if (!Messages.SendUpwards(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            if (!Messages.Send(this, methodName, value)) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
         // ---- finding ----
