@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -9,7 +10,7 @@ public static class AndroidNativeFunctions
 {
     static readonly GameActivity activity = new GameActivity();
 
-    // The game's Android activity: records every call, runs runOnUiThread runnables at once, and answers
+    // The game's Android activity: records and prints every call (as OpenURL prints its address), runs runOnUiThread runnables at once, and answers
     // StartShowVideo with "no video" (RewardVideoCompleted("false") to the RewardVideoManager object), as the Android side does.
     public static GameActivity currentActivity { get { return activity; } }
 
@@ -22,6 +23,7 @@ public static class AndroidNativeFunctions
         public override void Call(string methodName, params object[] args)
         {
             Calls.Add((methodName, args ?? new object[0]));
+            Console.WriteLine("Android: " + methodName + Calls[Calls.Count - 1].args.Aggregate("", (line, a) => line + " " + (a is Array ? string.Join(" ", ((Array)a).Cast<object>()) : a)));
             if (methodName == "runOnUiThread" && args != null && args.Length == 1 && args[0] is AndroidJavaRunnable)
                 ((AndroidJavaRunnable)args[0])();
             else if (methodName == "StartShowVideo")

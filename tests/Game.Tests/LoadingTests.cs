@@ -211,7 +211,7 @@ public class LoadingTests : GameTest, IDisposable
     public void J19_AppStartAndMenusReportToTheAndroidActivity()
     {
         Serve();
-        StartMenu(("numberOfAppStarts", 1), ("starsWonLevelOne", 3), ("remindMeLater", 1));
+        StartMenu(("numberOfAppStarts", 1), ("starsWonLevelOne", 3));
         Assert.Equal(new[] { "1" }, Calls("SendNotificationToUser"));   // the first start since the notification count began
         Assert.Single(Calls("LoadAds"));   // from the second start on
 

@@ -136,9 +136,9 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J13_RateUsAfterUnlockWhenLaterWasChosenOpensTheStore()
+    public void J13_RateUsAtFirstUnlockOpensTheStore()
     {
-        StartMenu(true, Progress(1, 3), ("remindMeLater", 1));
+        StartMenu(true, Progress(1, 3));
         ToLevelMenu("wait 2.2");
         Has("show", "RateThisApp: Rate Hidden Object Messy Kitchen");
         Run("click Rate");
@@ -154,6 +154,8 @@ public class MenuTests : GameTest
     public void J14_MusicAndSoundAreToggledAndKept()
     {
         StartMenu(true);
+        Run("wait 0.1");
+        Assert.True(SoundManager.Instance.soundBackgroundMenu.isPlaying);
         Commands("click Start", "wait 1.5", "click Settings", "click Music", "click Sound");
         AssertMusicAndSoundOff();
         Has("prefs", "musicOnOff = 0", "soundOnOff = 0");
@@ -165,6 +167,7 @@ public class MenuTests : GameTest
         Restart(true, false);
         Run("wait 0.1");
         AssertMusicAndSoundOff();
+        Assert.False(SoundManager.Instance.soundBackgroundMenu.isPlaying);
     }
 
     static void AssertMusicAndSoundOff()
@@ -215,12 +218,13 @@ public class MenuTests : GameTest
             Restart(true, true, ("starsWonLevelOne", stars), ("starsWonLevelSix", stars), ("worldTwoUnlocked", 1));
             ToLevelMenu("wait 0.1");
             string world1 = TextOf("Level2LockText");
-            Commands("click Back", "wait 1.2", "click PlayWorld2", "wait 0.1");
+            Commands("click Back", "wait 1.2", "click PlayWorld2", "wait 0.1", "click Settings", "click Language", "click English");
             Assert.Equal(stars == 3, Variables.isLevelUnlocked[1] == 1);
             Assert.Equal(stars == 3, Variables.isWorld2LevelUnlocked[1] == 1);
             if (stars == 3) continue;
             string text = "You need " + (stars == 2 ? "1 star" : 3 - stars + " stars") + " to unlock this level";
             Assert.Equal(text, world1);
+            Assert.Equal(text, TextOf("Level2LockText"));   // retexted by the language chosen
             Assert.Equal(text, TextOf("W2Level2LockText"));
         }
     }
@@ -252,7 +256,7 @@ public class MenuTests : GameTest
     [Fact]
     public void RateUs_IsShownOnceAfterLater()
     {
-        StartMenu(true, Progress(1, 3), ("remindMeLater", 1));
+        StartMenu(true, Progress(1, 3));
         ToLevelMenu("wait 2.2", "click Later", "wait 1.2");
         Assert.False(MenuOpen("RateUsMenu"));
         Has("prefs", "rateUsOneShown = 1");

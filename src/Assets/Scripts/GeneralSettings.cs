@@ -108,7 +108,7 @@ public static class GeneralSettings
 		isTutorial = PlayerPrefs.GetInt("isTutorial", 0);
 		numberOfAppStarts = PlayerPrefs.GetInt("numberOfAppStarts", 0);
 		numberOfStarts = PlayerPrefs.GetInt("numberOfStarts", 0);
-		remindMeLater = PlayerPrefs.GetInt("remindMeLater", 0);
+		remindMeLater = PlayerPrefs.GetInt("remindMeLater", 1);
 		rateUsOneShown = PlayerPrefs.GetInt("rateUsOneShown", 0);
 		rateUsTwoShown = PlayerPrefs.GetInt("rateUsTwoShown", 0);
 		rateUsThreeShown = PlayerPrefs.GetInt("rateUsThreeShown", 0);

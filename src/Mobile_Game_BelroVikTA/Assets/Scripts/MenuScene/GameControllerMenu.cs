@@ -47,6 +47,7 @@ public class GameControllerMenu : MonoBehaviour
         SetTexts();
         musicImage.sprite = SoundManager.Instance.musicOnOff == 1 ? musicOn.sprite : musicOff.sprite;
         soundImage.sprite = SoundManager.Instance.soundOnOff == 1 ? soundOn.sprite : soundOff.sprite;
+        SoundManager.Instance.BackgroundMenuMusicPlay();
 
         if (Variables.isLoadingFromGame)
         {
