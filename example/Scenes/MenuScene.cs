@@ -1,6 +1,7 @@
 // The scene "Menu" (the host's first scene): the singletons, GameControllerMenu with its text holders, the
-// MenuManager, the logo, the worlds menu (with the native ad panel), both worlds' level menus, the settings bar,
-// settings, language, character, rate-us and video-for-coins menus, wired as the inspector wires them.
+// MenuManager, the logo (with the cross promo button), the worlds menu (with the native ad panel), both worlds' level
+// menus, the settings bar, settings, language, character, rate-us, video-for-coins and cross promo menus, wired as
+// the inspector wires them.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -35,12 +36,25 @@ public static class MenuScene
         GameObject logoAnim = Obj("LogoAnimation", logo);
         logoAnim.AddComponent<LogoAnimationAnimEvent>();
         Anim(logoAnim, "LogoAnimation", 2f, ("LogoSound", 0.2f), ("EyeBlinkSound", 1f), ("ShowStartButtonSound", 1.8f));
+        // The logo's cross promo button (a downloaded game), its animation with the sound event
+        GameObject crossPromoButton = Button("CrossPromoButton", logo, gc.OpenStartCrossPromoGame).gameObject;
+        crossPromoButton.SetActive(false);
+        crossPromoButton.AddComponent<CrossPromotionAnimEvent>();
+        Animator crossPromoAnimator = crossPromoButton.AddComponent<Animator>();
+        crossPromoAnimator.events.Add(new AnimationEvent { functionName = "ShowMenuAnimationSound", time = 0.3f });
+        gc.startCrossPromo = new StartCrossPromo
+        {
+            appImage = Obj("CrossPromoImage", crossPromoButton).AddComponent<RawImage>(),
+            appNameText = Text("CrossPromoName", crossPromoButton),
+            crossPromoObjects = new[] { crossPromoButton },
+            crossPromoAnimator = crossPromoAnimator
+        };
         gc.logo = new Logo
         {
             hiddenObjectText = Text("HiddenObject", logoAnim),
             gameText = Text("GameName", logoAnim),
             startButton = Label(Button("Start", logo, gc.ShowWorldMenu)),
-            freeSimilarGames = Text("FreeSimilarGames", Obj("CrossPromoButton", logo, null, false)),
+            freeSimilarGames = Text("FreeSimilarGames", crossPromoButton),
             logInFacebookText = Text("LogInFacebook", Obj("FacebookButton", logo, null, false))   // Facebook not rebuilt
         };
 
@@ -137,12 +151,24 @@ public static class MenuScene
         coinsWin.AddComponent<Animator>();
         Text("Text", coinsWin);
 
-        // Menus of services not rebuilt here (Wi-Fi prompt, Facebook log-in, cross promo): texts only
+        // The new games at quitting: a button a game (picture, name), and the close back to the worlds menu
+        GameObject crossPromo = menus.crosPromoMenu = Menu("CrossPromoMenu", canvas);
+        st.moreSimilarGamesText = Text("MoreSimilarGames", crossPromo);
+        gc.exitCrossPromo = new ExitCrossPromo { appImage = new RawImage[4], appNameText = new Text[4] };
+        for (int i = 0; i < 4; i++)
+        {
+            int game = i;
+            GameObject button = Button("CrossPromoGame" + (i + 1), crossPromo, () => gc.OpenCrossPromoGame(game)).gameObject;
+            gc.exitCrossPromo.appImage[i] = button.AddComponent<RawImage>();
+            gc.exitCrossPromo.appNameText[i] = Text("CrossPromoGame" + (i + 1) + "Name", button);
+        }
+        Button("CloseCrossPromo", crossPromo, gc.ShowWorldMenu);
+
+        // Menus of services not rebuilt here (Wi-Fi prompt, Facebook log-in): texts only
         GameObject wifi = menus.turnWiFiOnMenu = Menu("WiFiMenu", canvas);
         st.wiFiNetworkText = Text("WiFiText", wifi);
         st.wifiNetworkBtn = Text("WiFiButton", wifi);
         st.facebookLoggedInText = Text("LoggedInText", menus.successLogInMenu = Menu("LogInMenu", canvas));
-        st.moreSimilarGamesText = Text("MoreSimilarGames", menus.crosPromoMenu = Menu("CrossPromoMenu", canvas));
     }
 
     // Worlds menu: both worlds (world 2 locked below 35 stars), stars per world, the native ad panel

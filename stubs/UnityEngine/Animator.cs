@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator: the current state's normalizedTime grows by one per state length; Play, SetTrigger, StringToHash (engine not available here).
+// Stand-in for Unity's Animator: the current state's normalizedTime grows by one per state length, clip events; Play, SetTrigger, StringToHash (engine not available here).
 using System.Collections.Generic;
 using System.Text;
 
@@ -20,6 +20,9 @@ namespace UnityEngine
         public int currentStateHash;
         public int lastTrigger;
         public readonly List<int> triggers = new List<int>();
+        // Harness: the clip events of the states (time in seconds); each is sent from this object upwards as the
+        // current state's time passes it, as Unity's animation events are.
+        public readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
         // Unity's hash of state and parameter names (CRC-32 of the UTF-8 text).
         public static int StringToHash(string name)
@@ -48,6 +51,13 @@ namespace UnityEngine
         }
 
         internal override void EngineEnable() { normalizedTime = 0f; }
-        internal override void EngineAdvance(float dt) { if (stateLength > 0f) normalizedTime += dt / stateLength; }
+        internal override void EngineAdvance(float dt)
+        {
+            if (stateLength <= 0f) return;
+            float before = normalizedTime * stateLength;
+            normalizedTime += dt / stateLength;
+            foreach (AnimationEvent e in events.ToArray())
+                if (e.time > before && e.time <= normalizedTime * stateLength) Messages.SendUpwards(gameObject, e.functionName, null);
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AssetBundle: LoadFromFileAsync is done the next frame; a bundle names the scenes its file lists as "scene: NAME" lines (engine not available here).
+// Stand-in for Unity's AssetBundle: LoadFromFileAsync is done the next frame; a bundle holds the scenes and pictures its file lists as "scene: NAME" and "texture: NAME" lines (engine not available here).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -10,13 +10,27 @@ namespace UnityEngine
     {
         static readonly List<AssetBundle> loaded = new List<AssetBundle>();
         readonly string path;
-        readonly string[] sceneNames;
+        readonly string[] sceneNames, textureNames;
 
-        AssetBundle(string path, string[] scenes)
+        AssetBundle(string path, string text)
         {
             this.path = path;
-            sceneNames = scenes;
+            sceneNames = Listed(text, "scene:");
+            textureNames = Listed(text, "texture:");
             name = Path.GetFileName(path);
+        }
+
+        // The names the file lists on lines "KIND NAME".
+        static string[] Listed(string text, string kind)
+        {
+            return text.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(kind))
+                .Select(l => l.Substring(kind.Length).Trim()).Where(s => s.Length > 0).ToArray();
+        }
+
+        // A picture the file lists as "texture: NAME": a blank placeholder Texture2D (no image data here); null when not listed.
+        public T LoadAsset<T>(string name) where T : Object
+        {
+            return textureNames.Contains(name) ? new Texture2D(1, 1) { name = name } as T : null;
         }
 
         // Unload removes the bundle's scenes from the loadable ones.
@@ -35,10 +49,7 @@ namespace UnityEngine
                 Debug.LogError("The AssetBundle '" + path + "' can't be loaded because another AssetBundle with the same files is already loaded.");
                 return null;
             }
-            string text = Encoding.UTF8.GetString(File.ReadAllBytes(path));
-            string[] scenes = text.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("scene:"))
-                .Select(l => l.Substring("scene:".Length).Trim()).Where(s => s.Length > 0).ToArray();
-            AssetBundle b = new AssetBundle(full, scenes);
+            AssetBundle b = new AssetBundle(full, Encoding.UTF8.GetString(File.ReadAllBytes(path)));
             loaded.Add(b);
             return b;
         }

@@ -226,6 +226,33 @@ public class LoadingTests : GameTest, IDisposable
         Assert.Equal(new[] { "[1,1]" }, Calls("SendFlurryRateStats"));   // first prompt, exit
     }
 
+    [Fact]
+    public void J22_CrossPromoGamesOnTheLogoAndAtQuittingOpenTheirStorePages()
+    {
+        Serve();
+        StartMenu();
+        string[] games = { "Hidden Object Garden", "Hidden Object Food", "Hidden Object Castle", "Hidden Object Travel" };
+        int shown = Array.IndexOf(games, Find("CrossPromoName").GetComponent<UnityEngine.UI.Text>().text) + 1;
+        Assert.True(MenuOpen("FreeSimilarGames"));
+        Assert.True(SoundManager.Instance.soundShowMenuAnim.isPlaying);   // the logo's cross promo animation event
+        Assert.Equal("crosspromo" + shown, Find("CrossPromoImage").GetComponent<UnityEngine.UI.RawImage>().texture.name);
+        Run("click CrossPromoButton");
+        Assert.EndsWith("?id=com.lanredor.hiddenobject.crosspromo" + shown + "&referrer=utm_source%3Dhiddenobject%26utm_campaign%3DMenuCP", Application.openedUrls.Last());
+
+        // The quit dialog asks for the new games; Yes shows them all, the close goes back to the worlds menu
+        foreach (string command in new[] { "click Start", "wait 1.5", "key escape", "wait 1.5", "click Yes" }) Run(command);
+        Assert.True(MenuOpen("CrossPromoMenu"));
+        Assert.Equal(games, Enumerable.Range(1, 4).Select(i => Find("CrossPromoGame" + i + "Name").GetComponent<UnityEngine.UI.Text>().text));
+        Run("click CrossPromoGame3");
+        Assert.Contains("?id=com.lanredor.hiddenobject.crosspromo3&", Application.openedUrls.Last());
+        Run("click CloseCrossPromo");
+        Run("wait 1.2");
+        Assert.True(MenuOpen("WorldMenu") && MenuOpen("SettingsBar") && !MenuOpen("CrossPromoMenu"));
+        Run("key escape");
+        Assert.True(MenuOpen("CharacterMenu"));
+        Assert.False(PlayerLoop.QuitRequested);
+    }
+
     // The ads networks of the server's order, each shown in turn, the first again after the last.
     [Fact]
     public void AdsGoToTheNetworksInTheParsedOrderAndWrapAround()

@@ -205,6 +205,8 @@ public class MenuTests : GameTest
         ad = Find("NativeAd").GetComponent<NativeAdClass>();
         int game = Array.IndexOf(ad.crossPromoImages, ad.coverImage.sprite);
         Assert.InRange(game, 0, 3);
+        string[] titles = { "Hidden Object Garden", "Hidden Object Food", "Hidden Object Castle", "Hidden Object Travel" };
+        Has("show", "NativeAdTitle: " + titles[game], "NativeAdPlay: Play Now");
         Assert.False(Find("AdChoices").activeSelf);
         Run("click NativeAdPlay");
         Assert.Equal("market://details?id=com.lanredor.hiddenobject.crosspromo" + (game + 1) + "&referrer=utm_source%3Dhiddenobject%26utm_campaign%3DNativeCP", Application.openedUrls.Single());

@@ -178,7 +178,8 @@ public class CharacterMenu : MonoBehaviour {
             if (AssetsController.Instance.getAssetBundle() == null) {
                 menuManager.ShowMenu(gameControllerMenu.menus.worldMenu);
                 menuManager.EnableObject(gameControllerMenu.menus.settingsSubMenu);
-            }
+            } else
+                gameControllerMenu.ShowCrossPromoMenu();
         }
         SoundManager.Instance.SoundClickPlay();
     }

@@ -1,4 +1,6 @@
 using System.Collections;
+using System.Collections.Generic;
+using Facebook.MiniJSON;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,6 +16,13 @@ public class GameControllerMenu : MonoBehaviour
     public WorldsTexts worldsTexts;
     public LevelsTexts levelsTexts;
     public VideoForCoinsElements videoForCoinsElements;
+
+    // Cross promo: one game on the logo, every game in the menu at quitting (from the cross promo JSON and bundle)
+    public StartCrossPromo startCrossPromo;
+    public ExitCrossPromo exitCrossPromo;
+    private string[] crossPromoGameIds;
+    private int startCrossPromoGame;
+    static readonly int showCrossPromoStateHash = Animator.StringToHash("Base Layer.ShowCrossPromo");
 
     // Level menus of both worlds
     public GameControllerMainMenu mainMenuScript;
@@ -48,6 +57,7 @@ public class GameControllerMenu : MonoBehaviour
         musicImage.sprite = SoundManager.Instance.musicOnOff == 1 ? musicOn.sprite : musicOff.sprite;
         soundImage.sprite = SoundManager.Instance.soundOnOff == 1 ? soundOn.sprite : soundOff.sprite;
         SoundManager.Instance.BackgroundMenuMusicPlay();
+        StartCoroutine(ShowCrossPromo());
 
         if (Variables.isLoadingFromGame)
         {
@@ -99,6 +109,62 @@ public class GameControllerMenu : MonoBehaviour
             AssetsController.Instance.StartCoroutine(AssetsController.Instance.CheckAsset(true, Enums.TypeOfFilesForDownload.CROSSPROMO_AB, 0));
         }
         www.Dispose();
+    }
+
+    // Once the bundle is loaded: the games of the cross promo JSON ("GAMES": name, store id, picture in the bundle)
+    IEnumerator ShowCrossPromo()
+    {
+        while (AssetsController.Instance.getAssetBundle() == null)
+        {
+            yield return null;
+        }
+        AssetBundle bundle = AssetsController.Instance.getAssetBundle();
+        Dictionary<string, object> json = Json.Deserialize(AssetsController.Instance.GetJSONFileAsString(Enums.TypeOfFilesForDownload.CROSSPROMO_JSON)) as Dictionary<string, object>;
+        object value;
+        if (json == null || !json.TryGetValue("GAMES", out value))
+            yield break;
+
+        List<object> games = (List<object>)value;
+        crossPromoGameIds = new string[games.Count];
+        startCrossPromoGame = Random.Range(0, games.Count);
+        for (int i = 0; i < games.Count; i++)
+        {
+            Dictionary<string, object> game = (Dictionary<string, object>)games[i];
+            Texture2D picture = bundle.LoadAsset<Texture2D>((string)game["image"]);
+            crossPromoGameIds[i] = (string)game["id"];
+            if (i == startCrossPromoGame)
+            {
+                startCrossPromo.appImage.texture = picture;
+                startCrossPromo.appNameText.text = (string)game["name"];
+            }
+            if (i < exitCrossPromo.appImage.Length)
+            {
+                exitCrossPromo.appImage[i].texture = picture;
+                exitCrossPromo.appNameText[i].text = (string)game["name"];
+            }
+        }
+        foreach (GameObject crossPromoObject in startCrossPromo.crossPromoObjects)
+            crossPromoObject.SetActive(true);
+        startCrossPromo.crossPromoAnimator.Play(showCrossPromoStateHash, -1, 0f);
+    }
+
+    // Store page of a cross promo game, the address made as NativeAdClass makes it
+    public void OpenCrossPromoGame(int game)
+    {
+        Application.OpenURL("market://details?id=" + crossPromoGameIds[game] + "&referrer=utm_source%3D" +
+            AndroidNativeFunctions.GetAppInfo().packageName.Split(new string[] { ".lanredor." }, System.StringSplitOptions.None)[1].Replace(" ", "%2520") + "%26utm_campaign%3DMenuCP");
+    }
+
+    // The logo's cross promo button
+    public void OpenStartCrossPromoGame()
+    {
+        OpenCrossPromoGame(startCrossPromoGame);
+    }
+
+    // The new games at quitting (the character menu's Yes, with the cross promo bundle)
+    public void ShowCrossPromoMenu()
+    {
+        menuManager.ShowMenu(menus.crosPromoMenu);
     }
 
     // Lines "name=version" of the versions file
