@@ -38,6 +38,7 @@ public abstract class GameTest : IDisposable
     {
         PlayerLoop.Reset();
         foreach (var p in pristine) p.field.SetValue(null, Copy(p.value));
+        GeneralSettings.serverURL = "file:///no-game-server/";   // not a content server the developer may have running
     }
 
     public void Dispose()

@@ -178,8 +178,9 @@ public class CharacterMenu : MonoBehaviour {
             if (AssetsController.Instance.getAssetBundle() == null) {
                 menuManager.ShowMenu(gameControllerMenu.menus.worldMenu);
                 menuManager.EnableObject(gameControllerMenu.menus.settingsSubMenu);
-            } else
+            } else {
                 gameControllerMenu.ShowCrossPromoMenu();
+            }
         }
         SoundManager.Instance.SoundClickPlay();
     }
