@@ -98,6 +98,17 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void Pause_ResumedAtOnceGoesOnPlaying()
+    {
+        StartLevel("Level 1", 0, 0);
+        Run("click Pause");
+        Run("click Resume");
+        Run("wait 3");
+        Assert.True(Variables.startGame);
+        Assert.Equal("X1", FindListed());
+    }
+
+    [Fact]
     public void Hint_WithTooFewCoinsOffersAVideo()
     {
         StartLevel("Level 1", 0, 0);

@@ -391,7 +391,7 @@ public class GameControllerBaseClass : MonoBehaviour
 			Variables.pauseOn = true;
 
 			// Disable game scene when the pause menu is initialized
-			StartCoroutine(WaitForAnimation(menus.pauseMenu.GetComponent<Animator>()));
+			StartCoroutine("WaitForAnimation", menus.pauseMenu.GetComponent<Animator>());
 
 
 		}
@@ -430,6 +430,7 @@ public class GameControllerBaseClass : MonoBehaviour
 		}
 
 		menuManager.ShowMenu(menus.gamePlayMenu);
+		StopCoroutine("WaitForAnimation");
 
 		//only when the menu pause has been closed run the coroutine
 		StartCoroutine(WaitForPauseMenuToClose());
