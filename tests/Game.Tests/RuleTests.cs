@@ -109,6 +109,20 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void Hint_OfferAnsweredAtOnceGoesOnWithOneTimerAndThePicture()
+    {
+        StartLevel("Level 1", 0, 0);
+        GeneralSettings.coins = 10;
+        Run("click ButtonHint");
+        Run("click No");
+        Run("wait 3");
+        int seconds = int.Parse(Controller.timeText.text.Substring(3));
+        Run("wait 2");
+        Assert.Equal(seconds + 2, int.Parse(Controller.timeText.text.Substring(3)));
+        Assert.True(Controller.game.activeSelf);
+    }
+
+    [Fact]
     public void Hint_WithTooFewCoinsOffersAVideo()
     {
         StartLevel("Level 1", 0, 0);

@@ -884,6 +884,7 @@ public class GameControllerBaseClass : MonoBehaviour
 
 		SoundManager.Instance.SoundClickPlay();
 
+		StopAllCoroutines();    // DisableGameXObject and the timer that ran before the offer
 		Variables.startGame = true;
 		Variables.pauseOn = false;
 
