@@ -74,7 +74,7 @@ public static class LevelScene
         Animator bingoAnimator = bingo.AddComponent<Animator>();
         Text bingoText = Text("BingoText", bingo);
         Pool<HintObjectPooler>("HintPool", "Hint", 3);
-        Pool<WrongAnswerObjectPooler>("WrongAnswerPool", "WrongAnswer", 10);
+        Pool<WrongAnswerObjectPooler>("WrongAnswerPool", "WrongAnswer", 10, 0.5f);
         SetField(controller, "freezScreen10Seconds", Particles("FreezeScreen10Seconds", canvas, p => p.isParticleOnUI = true));
         SetField(controller, "freezScreen5Seconds", Particles("FreezeScreen5Seconds", canvas, p => p.isParticleOnUI = true));
 
@@ -128,11 +128,16 @@ public static class LevelScene
         return item;
     }
 
-    static void Pool<T>(string name, string tag, int size) where T : HintObjectPooler
+    // A pool of inactive objects; with a clip length, each plays its clip when shown and goes at its end.
+    static void Pool<T>(string name, string tag, int size, float clip = 0f) where T : HintObjectPooler
     {
         GameObject pool = Obj(name);
         pool.AddComponent<T>();
-        for (int i = 0; i < size; i++) Obj(tag, pool, tag, false);
+        for (int i = 0; i < size; i++)
+        {
+            GameObject item = Obj(tag, pool, tag, false);
+            if (clip > 0f) Anim(item, tag, clip).clip.endsInactive = true;
+        }
     }
 
     // The finish screen: cards that follow each other through their clips' end events.

@@ -17,6 +17,8 @@ namespace UnityEngine
         // Harness: a clip of the given length in seconds.
         public AnimationClip(string name, float length) { this.name = name; this.length = length; }
         public float length { get; set; } = 1f;
+        // Harness: the clip keys its object's active flag off at its end (as a clip with an m_IsActive curve).
+        public bool endsInactive;
         public void AddEvent(AnimationEvent evt) { events.Add(evt); }
     }
 
@@ -78,7 +80,7 @@ namespace UnityEngine
             foreach (AnimationEvent e in c.events.OrderBy(e => e.time).ToArray())
                 if (e.time > prev && e.time <= time && playing == c && gameObject.activeInHierarchy)
                     Messages.SendUpwards(gameObject, e.functionName, null);
-            if (playing == c && time >= c.length) { playing = null; time = 0f; }
+            if (playing == c && time >= c.length) { playing = null; time = 0f; if (c.endsInactive) gameObject.SetActive(false); }
         }
     }
 }

@@ -109,6 +109,16 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void WrongTap_AfterTenSpacedOnesStillResetsTheCombo()
+    {
+        StartLevel("Level 1", 0, 0);
+        for (int i = 0; i < 10; i++) { Run("tap Background"); Run("wait 2.1"); }
+        FindListed();
+        Run("tap Background");
+        Assert.Equal("X1", FindListed());
+    }
+
+    [Fact]
     public void Hint_OfferAnsweredAtOnceGoesOnWithOneTimerAndThePicture()
     {
         StartLevel("Level 1", 0, 0);
