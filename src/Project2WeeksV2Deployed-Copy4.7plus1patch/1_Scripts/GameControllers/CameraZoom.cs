@@ -57,12 +57,14 @@ public class CameraZoom : MonoBehaviour
     // Zooms out, then calls back (used by the hint)
     public void StartZoomingOut(Action onZoomedOut)
     {
+        StopAllCoroutines();
         StartCoroutine(Zoom(maxCameraSize, onZoomedOut));
     }
 
     IEnumerator Zoom(float targetSize, Action onZoomed)
     {
         Variables.isZooming = true;
+        Variables.isZoomedIn = targetSize < maxCameraSize;
         float startSize = linkedCamera.orthographicSize;
         float elapsedTime = 0f;
         while (elapsedTime < totalTime)
@@ -72,7 +74,6 @@ public class CameraZoom : MonoBehaviour
             ClampToBackground();
             yield return null;
         }
-        Variables.isZoomedIn = targetSize < maxCameraSize;
 
         yield return StartCoroutine(WaitForTouchesToEnd());
         Variables.isZooming = false;
