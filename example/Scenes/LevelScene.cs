@@ -146,7 +146,6 @@ public static class LevelScene
         GameObject menu = Menu("HighScoreMenu", canvas);
         HighScoreMenu hs = menu.AddComponent<HighScoreMenu>();
         hs.menuManagerScript = menuManager;
-        hs.btnContinue = Button("Continue", menu, hs.ContinueBtn).gameObject;
 
         hs.highScoreAnimHolder = Obj("HighScoreCard", menu, null, false);
         hs.highScoreAnimHolder.AddComponent<ShowPointsWonCardAnimEvent>().highScoreScript = hs;
@@ -180,6 +179,7 @@ public static class LevelScene
         Anim(hs.starsInfoAnimHolder, "StarsInfoCard", CardTime, ("FillStarsInStarsInfoCard", CardTime));
 
         hs.nextStarsAnimHolder = Obj("NextStarCard", menu, null, false);
+        hs.btnContinue = Button("Continue", hs.nextStarsAnimHolder, hs.ContinueBtn).gameObject;   // shown with the last card
         ShowNextStarInfoAnimEvent next = hs.nextStarsAnimHolder.AddComponent<ShowNextStarInfoAnimEvent>();
         next.highScoreScript = hs;
         next.numberOfStars = Text("NumberOfStars", hs.nextStarsAnimHolder);

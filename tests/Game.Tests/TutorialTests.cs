@@ -89,7 +89,7 @@ public class TutorialTests : GameTest
             LanguageManager.tutorialSentenceDefault }, sentences);
 
         foreach (string name in new[] { "Buddha", "Pitcher", "Apple", "Sausage" }) Assert.Equal(string.Empty, Run("tap " + name));
-        Run("wait 10");
+        Run("wait 12");
         Assert.Contains("menus: GamePlayMenu HighScoreMenu", Run("show"));
         Assert.DoesNotContain("isTutorial", Run("prefs"));
 
