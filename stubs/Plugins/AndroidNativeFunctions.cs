@@ -22,8 +22,9 @@ public static class AndroidNativeFunctions
 
         public override void Call(string methodName, params object[] args)
         {
-            Calls.Add((methodName, args ?? new object[0]));
-            Console.WriteLine("Android: " + methodName + Calls[Calls.Count - 1].args.Aggregate("", (line, a) => line + " " + (a is Array ? string.Join(" ", ((Array)a).Cast<object>()) : a)));
+            object[] recorded = args ?? new object[0];
+            Calls.Add((methodName, recorded));
+            Console.WriteLine("Android: " + methodName + string.Concat(recorded.Select(a => " " + (a is Array ? string.Join(" ", ((Array)a).Cast<object>()) : a))));
             if (methodName == "runOnUiThread" && args != null && args.Length == 1 && args[0] is AndroidJavaRunnable)
                 ((AndroidJavaRunnable)args[0])();
             else if (methodName == "StartShowVideo")
