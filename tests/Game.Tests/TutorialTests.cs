@@ -88,6 +88,10 @@ public class TutorialTests : GameTest
             LanguageManager.tutorialSentenceZoomIn, LanguageManager.tutorialSentencePan, LanguageManager.tutorialSentenceZoomOut,
             LanguageManager.tutorialSentenceDefault }, sentences);
 
+        // a Resume at once goes on with the picture
+        Run("click Pause");
+        Run("click Resume");
+        Run("wait 2");
         foreach (string name in new[] { "Buddha", "Pitcher", "Apple", "Sausage" }) Assert.Equal(string.Empty, Run("tap " + name));
         Run("wait 12");
         Assert.Contains("menus: GamePlayMenu HighScoreMenu", Run("show"));

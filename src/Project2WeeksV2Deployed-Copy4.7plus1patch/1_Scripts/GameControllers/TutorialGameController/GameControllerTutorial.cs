@@ -160,13 +160,14 @@ public class GameControllerTutorial : MonoBehaviour
         menuManager.ShowMenu(menus.pauseMenu);
         Variables.startGame = false;
         Variables.pauseOn = true;
-        StartCoroutine(WaitForAnimation(menus.pauseMenu.GetComponent<Animator>()));
+        StartCoroutine("WaitForAnimation", menus.pauseMenu.GetComponent<Animator>());
     }
 
     public void ResumeGame()
     {
         menuManager.EnableObject(menus.gamePlayMenu);
         menuManager.CloseMenu(menus.pauseMenu);
+        StopCoroutine("WaitForAnimation");
         StartCoroutine(WaitForPauseMenuToClose());
         if (!game.activeSelf)
         {
