@@ -84,8 +84,7 @@ public class NativeAdClass : MonoBehaviour
 
 
                     callToActionButton.onClick.RemoveAllListeners();
-                    callToActionButton.onClick.AddListener(() => Application.OpenURL("market://details?id=" + nativeInfo + "&referrer=utm_source%3D" +
-                      AndroidNativeFunctions.GetAppInfo().packageName.Split(new string[] { ".lanredor." }, System.StringSplitOptions.None)[1].Replace(" ", "%2520") + "%26utm_campaign%3DNativeCP"));
+                    callToActionButton.onClick.AddListener(() => Application.OpenURL(StoreURL(nativeInfo, "NativeCP")));
                     callToAction.text = LanguageManager.playNow;
                     isCrossPromoPictureShown = !isCrossPromoPictureShown;
                 }
@@ -93,6 +92,13 @@ public class NativeAdClass : MonoBehaviour
             }
             yield return delay;
         }
+    }
+
+    // Store page of a cross promo game, this app and the campaign as the referrer
+    public static string StoreURL(string gameId, string campaign)
+    {
+        return "market://details?id=" + gameId + "&referrer=utm_source%3D" +
+            AndroidNativeFunctions.GetAppInfo().packageName.Split(new string[] { ".lanredor." }, System.StringSplitOptions.None)[1].Replace(" ", "%2520") + "%26utm_campaign%3D" + campaign;
     }
 
 

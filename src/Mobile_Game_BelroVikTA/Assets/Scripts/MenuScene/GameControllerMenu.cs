@@ -148,11 +148,10 @@ public class GameControllerMenu : MonoBehaviour
         startCrossPromo.crossPromoAnimator.Play(showCrossPromoStateHash, -1, 0f);
     }
 
-    // Store page of a cross promo game, the address made as NativeAdClass makes it
+    // Store page of a cross promo game
     public void OpenCrossPromoGame(int game)
     {
-        Application.OpenURL("market://details?id=" + crossPromoGameIds[game] + "&referrer=utm_source%3D" +
-            AndroidNativeFunctions.GetAppInfo().packageName.Split(new string[] { ".lanredor." }, System.StringSplitOptions.None)[1].Replace(" ", "%2520") + "%26utm_campaign%3DMenuCP");
+        Application.OpenURL(NativeAdClass.StoreURL(crossPromoGameIds[game], "MenuCP"));
     }
 
     // The logo's cross promo button
