@@ -98,13 +98,14 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Pause_ResumedAtOnceGoesOnPlaying()
+    public void Pause_ResumedAtOnceGoesOnPlayingWithOneTimer()
     {
         StartLevel("Level 1", 0, 0);
-        Run("click Pause");
-        Run("click Resume");
-        Run("wait 3");
+        foreach (string command in new[] { "click Pause", "click Resume", "click Pause", "click Resume", "wait 3" }) Run(command);
         Assert.True(Variables.startGame);
+        int seconds = int.Parse(Controller.timeText.text.Substring(3));
+        Run("wait 2");
+        Assert.Equal(seconds + 2, int.Parse(Controller.timeText.text.Substring(3)));
         Assert.Equal("X1", FindListed());
     }
 

@@ -430,7 +430,7 @@ public class GameControllerBaseClass : MonoBehaviour
 		}
 
 		menuManager.ShowMenu(menus.gamePlayMenu);
-		StopCoroutine("WaitForAnimation");
+		StopAllCoroutines();    // WaitForAnimation and the timer that ran before the pause, as WaitForAnimation's end stops them
 
 		//only when the menu pause has been closed run the coroutine
 		StartCoroutine(WaitForPauseMenuToClose());
