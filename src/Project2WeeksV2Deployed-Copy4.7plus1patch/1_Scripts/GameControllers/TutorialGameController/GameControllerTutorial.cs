@@ -108,7 +108,7 @@ public class GameControllerTutorial : MonoBehaviour
     {
         // Prosledjivanje u klasu gde se cuva score radi prikazivanja na score tabeli
         GeneralSettings.pointsSum = pointsSum = numberOfHiddenObjects = 0;
-        items.item1text.text = items.item2text.text = items.item3text.text;
+        items.item1text.text = items.item2text.text = items.item3text.text = string.Empty;
 
         bingos.bingoStateHash = Animator.StringToHash("Base Layer.Bingo2Animation");
         hints.lostCoinsState = Animator.StringToHash("Base Layer.LoseCoins");
