@@ -120,6 +120,7 @@ public class MenuTests : GameTest
     {
         StartMenu(false, Progress(7, 5, 5, 5, 5, 4, 3, 3), ("starsInWorldOne", 30));
         ToLevelMenu("wait 2.2");
+        Assert.DoesNotContain(PlayerLoop.Log, l => l.StartsWith("exception"));   // no ads order parsed without the server
         Assert.StartsWith("Hel", TextOf("CharacterText"));
         Assert.Contains("Continue is not interactable", Run("click Continue"));
         Run("click Skip");

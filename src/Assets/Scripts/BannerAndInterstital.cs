@@ -93,11 +93,14 @@ public class BannerAndInterstital : MonoBehaviour
 			}
 		}
 
-		//parsiranje json fajla
-		ParseJSONElements();
-
 		www.Dispose();
 		www = null;
+
+		//parsiranje json fajla, kad je test veze prosao i fajl postoji
+		if(json != null && json != "false")
+		{
+			ParseJSONElements();
+		}
 	}
 
 	private void ParseJSONElements()
@@ -170,9 +173,10 @@ public class BannerAndInterstital : MonoBehaviour
 		GeneralSettings.isRewardVideoClicked = true;
 		try
 		{
+			string video = videoOrderArray[numberOfVideosShown];    // here, in this try, when no video order came
 			AndroidNativeFunctions.currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => 
 			{
-	            AndroidNativeFunctions.currentActivity.Call ("StartShowVideo", videoOrderArray[numberOfVideosShown]);
+	            AndroidNativeFunctions.currentActivity.Call ("StartShowVideo", video);
 				if(numberOfVideosShown == videoOrderArray.Length - 1)
 				{
 					numberOfVideosShown = 0;
