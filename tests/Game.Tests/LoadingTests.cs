@@ -132,6 +132,35 @@ public class LoadingTests : GameTest, IDisposable
     }
 
     [Fact]
+    public void ATruncatedLevelFileShowsTheErrorThenTheLevelMenuAndIsDownloadedAgain()
+    {
+        Serve();
+        StartMenu(WorldTwo);
+        byte[] level = File.ReadAllBytes(ServerFile("Level 6"));
+        File.WriteAllBytes(ServerFile("Level 6"), level.Take(level.Length / 2).ToArray());
+        OpenWorldTwoLevel();
+        RunUntil(() => Run("show").Contains("InfoText1: " + LanguageManager.errorText1));
+        Run("wait 2.1");
+        Assert.Equal("Menu", Scene);
+        Assert.True(MenuOpen("LevelMenu2"));
+        Assert.False(File.Exists(Cached("ScenesCompressed/Level 6.unity3d")));
+
+        File.WriteAllBytes(ServerFile("Level 6"), level);
+        Run("click PlayW2Level1");
+        RunUntil(() => Scene == "Level 6");
+    }
+
+    [Fact]
+    public void TheCrossPromoBundleCheckEndsWithNoVersionFromTheNetAndNoCachedBundle()
+    {
+        StartMenu();
+        AssetsController.Instance.StartCoroutine(AssetsController.Instance.CheckAsset(true, Enums.TypeOfFilesForDownload.CROSSPROMO_AB, 0));
+        Run("wait 4.5");
+        Assert.True(AssetsController.Instance.GetCheckingDone());
+        Assert.Null(AssetsController.Instance.getAssetBundle());
+    }
+
+    [Fact]
     public void J18_ContentIsDownloadedByVersionAndLevelsComeFromTheCache()
     {
         Serve();

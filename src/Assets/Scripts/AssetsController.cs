@@ -129,7 +129,7 @@ public class AssetsController : MonoBehaviour
 					StartCoroutine (DownloadAssetCrossPromo(loadAfterDownload));
 				}
 			}
-			else if(typeOfAsset == Enums.TypeOfFilesForDownload.CROSSPROMO_AB) 
+			else if(typeOfAsset == Enums.TypeOfFilesForDownload.CROSSPROMO_AB && CheckIfCrosspromoCashed()) 
 			{
 				LoadBundleFromDisk();
 			}
@@ -312,6 +312,7 @@ public class AssetsController : MonoBehaviour
 
 			if (www.error != null) 
 			{
+				www.Dispose();
 				if(SceneManager.GetActiveScene().name.Equals(Variables.loadingSceneString))
 				{
 					loadingController = GameObject.FindGameObjectWithTag(loadingControllerString).GetComponent<LoadingController>();
@@ -406,6 +407,16 @@ public class AssetsController : MonoBehaviour
 		{
 			m_DecompressThread.Join ();
 			m_DecompressThread = null;
+		}
+		//raspakivanje nije uspelo (DecompressCaller je obrisao fajl): poruka pa nazad u meni
+		if(typeOfAsset == Enums.TypeOfFilesForDownload.SCENE && !File.Exists(pathOnDisk))
+		{
+			loadingController = GameObject.FindGameObjectWithTag(loadingControllerString).GetComponent<LoadingController>();
+			loadingController.TurnOnErrorWhileDownloadingText();
+			yield return new WaitForSeconds(2f);
+			checkingDone = true;
+			loadingController.LoadBackToMenu();
+			yield break;
 		}
 		//idemo na checkovanje da bi se bar redovna verzija ucitala
 		//problem ako je checkuje na 0 //jer se nece nista sa neta ocistiti
@@ -507,14 +518,17 @@ public class AssetsController : MonoBehaviour
 		}
 		catch(Exception)
 		{
+			//neispravan ili nedovrsen fajl: brise se da bi se sledeci put skinuo ponovo
+			DeleteAssetBundleFromDisk(pathOnDisk);
+			decompressDone = true;
 		}
 	}
 
 	public void Decompress(string inpath, string outpath)
 	{
 		decoder = new Decoder();
-		FileStream input = new FileStream(inpath, FileMode.Open);
-		FileStream output = new FileStream(outpath, FileMode.Create);
+		using FileStream input = new FileStream(inpath, FileMode.Open);
+		using FileStream output = new FileStream(outpath, FileMode.Create);
 
 		// Read the decoder properties
 		byte[] properties = new byte[5];
@@ -583,9 +597,10 @@ public class AssetsController : MonoBehaviour
 	{
 		if(!decompressDone)
 		{
-			if(decoder != null)
+			Decoder running = decoder;    // the unpack thread clears the field when it ends
+			if(running != null)
 			{
-				decompressionProgress = decoder.GetCurrentProgress();
+				decompressionProgress = running.GetCurrentProgress();
 			}
 		}
 	}
