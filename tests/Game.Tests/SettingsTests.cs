@@ -61,6 +61,20 @@ public class SettingsTests : GameTest
     }
 
     [Fact]
+    public void ThaiFonts_ReplaceTheNormalOnesOnceAndStayOnTheNextScenesChange()
+    {
+        StartLevel("Level 1", 0, 0);
+        FontManager fonts = FontManager.Instance;
+        UnityEngine.UI.Text timer = Controller.timeText;
+        timer.font = fonts.normalFonts[0];
+        PlayerPrefs.SetString("choosenLanguage", "_th");
+        fonts.ChangeFontForThai();
+        Assert.Same(fonts.thaiFonts[0], timer.font);
+        fonts.ChangeFontForThai();   // as the next level's start does
+        Assert.Same(fonts.thaiFonts[0], timer.font);
+    }
+
+    [Fact]
     public void EnglishFile_FillsLanguageManagerUpToItsLastIndexes()
     {
         LanguageManager.hiddenObject = LanguageManager.ClothesIron = LanguageManager.tutorialSentenceHiddenObjects = "?";

@@ -40,7 +40,7 @@ public class FontManager : MonoBehaviour {
 					textsWithGivenFont[i].font = thaiFonts[4];
 				} else if (textsWithGivenFont[i].font == normalFonts[5]){
 					textsWithGivenFont[i].font = thaiFonts[5];
-				} else {
+				} else if (System.Array.IndexOf(thaiFonts, textsWithGivenFont[i].font) < 0){
 					textsWithGivenFont[i].font = thaiFonts[4];
 				}
 					//adjust the txt to be readable
@@ -65,7 +65,7 @@ public class FontManager : MonoBehaviour {
 					textsWithGivenFont[i].font = normalFonts[4];
 				} else if (textsWithGivenFont[i].font == thaiFonts[5]){
 					textsWithGivenFont[i].font = normalFonts[5];
-				} else {
+				} else if (System.Array.IndexOf(normalFonts, textsWithGivenFont[i].font) < 0){
 					textsWithGivenFont[i].font = normalFonts[4];
 				}
 			}
@@ -117,7 +117,7 @@ public class FontManager : MonoBehaviour {
 						textsWithGivenFont[i].font = thaiFonts[5];
 					}
 				} else {
-					textsWithGivenFont[i].font = thaiFonts[4];
+					textsWithGivenFont[i].font = PlayerPrefs.GetString("choosenLanguage") == "_zh" ? chineseFonts[4] : thaiFonts[4];
 				}
 				//adjust the txt to be readable
 				textsWithGivenFont[i].text = ThaiFontAdjuster.Adjust(textsWithGivenFont[i].text);			
@@ -141,7 +141,7 @@ public class FontManager : MonoBehaviour {
 					textsWithGivenFont[i].font = normalFonts[4];
 				} else if (textsWithGivenFont[i].font == thaiFonts[5] || textsWithGivenFont[i].font == chineseFonts[5]){
 					textsWithGivenFont[i].font = normalFonts[5];
-				} else {
+				} else if (System.Array.IndexOf(normalFonts, textsWithGivenFont[i].font) < 0){
 					textsWithGivenFont[i].font = normalFonts[4];
 				}
 			}
