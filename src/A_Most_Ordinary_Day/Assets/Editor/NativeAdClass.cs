@@ -45,6 +45,7 @@ public class NativeAdClass : MonoBehaviour
 
                 if (!isGameObjectRegisteredForImpression)
                 {
+                    callToActionButton.onClick.RemoveAllListeners();    // the cross promo's store page, if it was shown first
                     BannerAndInterstital.Instance.nativeAd.RegisterGameObjectForImpression(gameObject, new Button[] { callToActionButton });
                     BannerAndInterstital.Instance.nativeAd.ExternalLogImpression();
                     isGameObjectRegisteredForImpression = !isGameObjectRegisteredForImpression;
