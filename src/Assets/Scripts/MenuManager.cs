@@ -8,13 +8,14 @@ public class MenuManager : MonoBehaviour
 	// Menus that stay open under the ones shown over them
 	private List<Menu> menusUnder = new List<Menu>();
 
-	// Closes the current menu and opens the given one
+	// Closes the current menu and the ones under it, and opens the given one
 	public void ShowMenu(GameObject menu)
 	{
 		if (CurrentMenu != null && CurrentMenu.gameObject != menu)
 		{
 			CurrentMenu.Close();
 		}
+		menusUnder.ForEach(under => under.Close());    // the given one, if under, is opened again below
 		menusUnder.Clear();
 		Open(menu);
 	}
