@@ -4,7 +4,7 @@ public class Level10GameX : LevelXGameXBaseClass
 {
     protected override void Start()
     {
-        level = Enums.WorldLevels.LEVEL_5_TA;
+        level = Enums.WorldLevels.LEVEL_10;
         levelTA = Enums.WorldLevels.LEVEL_10_TA;
 
         gameController.hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.piano;

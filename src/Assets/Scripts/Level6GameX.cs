@@ -5,8 +5,8 @@ public class Level6GameX : LevelXGameXBaseClass
 {
 	protected override void Start()
 	{
-		level = Enums.WorldLevels.LEVEL_1;
-		levelTA = Enums.WorldLevels.LEVEL_2;
+		level = Enums.WorldLevels.LEVEL_6;
+		levelTA = Enums.WorldLevels.LEVEL_6_TA;
 
 		gameController.hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.backpack;
 		gameController.hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.lion;

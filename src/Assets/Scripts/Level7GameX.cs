@@ -5,8 +5,8 @@ public class Level7GameX : LevelXGameXBaseClass
 {
 	protected override void Start()
 	{
-		level = Enums.WorldLevels.LEVEL_2_TA;
-		levelTA = Enums.WorldLevels.LEVEL_3;
+		level = Enums.WorldLevels.LEVEL_7;
+		levelTA = Enums.WorldLevels.LEVEL_7_TA;
 
 		gameController.hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.harp;
 		gameController.hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.vase;

@@ -5,8 +5,8 @@ public class Level8GameX : LevelXGameXBaseClass
 {
 	protected override void Start()
 	{
-		level = Enums.WorldLevels.LEVEL_3_TA;
-		levelTA = Enums.WorldLevels.LEVEL_4;
+		level = Enums.WorldLevels.LEVEL_8;
+		levelTA = Enums.WorldLevels.LEVEL_8_TA;
 
 		gameController.hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.dragon;
 		gameController.hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.trumpet;

@@ -5,8 +5,8 @@ public class Level9GameX : LevelXGameXBaseClass
 {
 	protected override void Start()
 	{
-		level = Enums.WorldLevels.LEVEL_4_TA;
-		levelTA = Enums.WorldLevels.LEVEL_5;
+		level = Enums.WorldLevels.LEVEL_9;
+		levelTA = Enums.WorldLevels.LEVEL_9_TA;
 
 		gameController.hiddenObjectsInThisGame[0].GetComponent<HiddenObject>().translatedWord = LanguageManager.rake;
 		gameController.hiddenObjectsInThisGame[1].GetComponent<HiddenObject>().translatedWord = LanguageManager.nest;
