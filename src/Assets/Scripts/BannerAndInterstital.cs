@@ -21,7 +21,6 @@ public class BannerAndInterstital : MonoBehaviour
 	private int numberOfBannerShown = 0, numberOfInterstitialShown = 0, numberOfVideosShown = 0;
 	WWW www;
 	private string json;
-	private static Dictionary<string, int> dz;
 	private bool linkAndAdsOrderReady = false;
 
     public static BannerAndInterstital Instance { get; private set; }
@@ -57,39 +56,39 @@ public class BannerAndInterstital : MonoBehaviour
 		if(string.IsNullOrEmpty(www.error))
 		{
 			//idemo na checkovanje jsona
-			while(!AssetsController.Instance.GetComponent<AssetsController>().GetCheckingDone())
+			while(!AssetsController.Instance.GetCheckingDone())
 			{
 				yield return null;
 			}
 				
 			//idemo na checkovanje jsona
-			StartCoroutine(AssetsController.Instance.GetComponent<AssetsController>().CheckAsset(false, Enums.TypeOfFilesForDownload.ADS_JSON, 0));
-			while(!AssetsController.Instance.GetComponent<AssetsController>().GetCheckingDone())
+			StartCoroutine(AssetsController.Instance.CheckAsset(false, Enums.TypeOfFilesForDownload.ADS_JSON, 0));
+			while(!AssetsController.Instance.GetCheckingDone())
 			{
 				yield return null;
 			}
 
 			//dohvatamo u string json fajl com sada ima ino
-			json = AssetsController.Instance.GetComponent<AssetsController>().GetJSONFileAsString(Enums.TypeOfFilesForDownload.ADS_JSON);
+			json = AssetsController.Instance.GetJSONFileAsString(Enums.TypeOfFilesForDownload.ADS_JSON);
 			if(json == "false") 
 			{
 				PlayerPrefs.SetString("CurrentJsonVersion", "0");
 				PlayerPrefs.Save();
 
 				//idemo na checkovanje jsona// ili preko netina //ce se dogodi kopiranje u if-u / personalizovanje bannera se nece odraziti
-				while(!AssetsController.Instance.GetComponent<AssetsController>().GetCheckingDone())
+				while(!AssetsController.Instance.GetCheckingDone())
 				{
 					yield return null;
 				}
 
-				StartCoroutine(AssetsController.Instance.GetComponent<AssetsController>().CheckAsset(false, Enums.TypeOfFilesForDownload.ADS_JSON, 0));
-				while(!AssetsController.Instance.GetComponent<AssetsController>().GetCheckingDone())
+				StartCoroutine(AssetsController.Instance.CheckAsset(false, Enums.TypeOfFilesForDownload.ADS_JSON, 0));
+				while(!AssetsController.Instance.GetCheckingDone())
 				{
 					yield return null;
 				}
 
 				//dohvatamo u string json fajl
-				json = AssetsController.Instance.GetComponent<AssetsController>().GetJSONFileAsString(Enums.TypeOfFilesForDownload.ADS_JSON);
+				json = AssetsController.Instance.GetJSONFileAsString(Enums.TypeOfFilesForDownload.ADS_JSON);
 			}
 		}
 

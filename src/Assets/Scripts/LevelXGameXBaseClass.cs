@@ -486,14 +486,13 @@ public class LevelXGameXBaseClass: MonoBehaviour
             if (GeneralSettings.currentLevel == (int)level)
             {
                 GeneralSettings.keysToRepeat = new List<string>() { keys[0], keys[1] };   // First 2 of the keys in the list, later after win screen, remove these 2 keys from the list and all items which remain in the list put into the notRepeat list
-                List<string> items = keys;
                 for (int i = 0; i < GeneralSettings.keysToRepeat.Count; i++)
                 {
-                    items.Remove(GeneralSettings.keysToRepeat[i]);
+                    keys.Remove(GeneralSettings.keysToRepeat[i]);
                 }
-                for (int i = 0; i < items.Count; i++)
+                for (int i = 0; i < keys.Count; i++)
                 {
-                    GeneralSettings.keysToNotRepeat.Add(items[i]);
+                    GeneralSettings.keysToNotRepeat.Add(keys[i]);
                 }
             }
         }
@@ -502,14 +501,13 @@ public class LevelXGameXBaseClass: MonoBehaviour
             if (GeneralSettings.world2CurrentLevel == (int)level)
             {
                 GeneralSettings.keysToRepeatWorldTwo = new List<string>() { keysWorldTwo[0], keysWorldTwo[1] };   // First 2 of the keys in the list, later after win screen, remove these 2 keys from the list and all items which remain in the list put into the notRepeat list
-                List<string> items = keysWorldTwo;
                 for (int i = 0; i < GeneralSettings.keysToRepeatWorldTwo.Count; i++)
                 {
-                    items.Remove(GeneralSettings.keysToRepeatWorldTwo[i]);
+                    keysWorldTwo.Remove(GeneralSettings.keysToRepeatWorldTwo[i]);
                 }
-                for (int i = 0; i < items.Count; i++)
+                for (int i = 0; i < keysWorldTwo.Count; i++)
                 {
-                    GeneralSettings.keysToNotRepeatWorldTwo.Add(items[i]);
+                    GeneralSettings.keysToNotRepeatWorldTwo.Add(keysWorldTwo[i]);
                 }
             }
         }
@@ -686,7 +684,6 @@ public class LevelXGameXBaseClass: MonoBehaviour
             else
             {
                 GeneralSettings.points[(int)levelTA] += gameController.pointsSum;
-                GeneralSettings.gameNumberInLevel[(int)levelTA] = GeneralSettings.gameNumberInLevel[(int)levelTA];
                 PlayerPrefs.SetInt(pointsInLevelTA, GeneralSettings.points[(int)levelTA]);
             }
         }
@@ -705,7 +702,6 @@ public class LevelXGameXBaseClass: MonoBehaviour
             else
             {
                 GeneralSettings.world2Points[(int)levelTA] += gameController.pointsSum;
-                GeneralSettings.world2GameNumberInLevel[(int)levelTA] = GeneralSettings.world2GameNumberInLevel[(int)levelTA];
                 PlayerPrefs.SetInt(pointsInLevelTA, GeneralSettings.world2Points[(int)levelTA]);
             }
         }
@@ -778,13 +774,13 @@ public class LevelXGameXBaseClass: MonoBehaviour
 
                     if (SoundManager.Instance.soundOnOff == 1)
                     {
-                        if (result.gameObject.GetComponentInChildren(typeof(AudioSource)) == null)
+                        if (result.gameObject.GetComponentInChildren<AudioSource>() == null)
                         {
                             SoundManager.Instance.SoundCorrectPlay();
                         }
                         else
                         {
-                            (result.gameObject.GetComponentInChildren(typeof(AudioSource)) as AudioSource).Play();
+                            result.gameObject.GetComponentInChildren<AudioSource>().Play();
                         }
                     }
 

@@ -45,33 +45,33 @@ public class ShowNextStarInfoAnimEvent : MonoBehaviour
 			switch (GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel])
 			{
 				case 1:
-					particleSystem1_1.GetComponent<ParticleSystem>().Play();
-					particleSystem2_1.GetComponent<ParticleSystem>().Play();
-					particleSystem3_1.GetComponent<ParticleSystem>().Play();
+					particleSystem1_1.Play();
+					particleSystem2_1.Play();
+					particleSystem3_1.Play();
 					numberOfStars.text = GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel] + "/5";
 					break;
 				case 2:
-					particleSystem1_2.GetComponent<ParticleSystem>().Play();
-					particleSystem2_2.GetComponent<ParticleSystem>().Play();
-					particleSystem3_2.GetComponent<ParticleSystem>().Play();
+					particleSystem1_2.Play();
+					particleSystem2_2.Play();
+					particleSystem3_2.Play();
 					numberOfStars.text = GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel] + "/5";
 					break;
 				case 3:
-					particleSystem1_3.GetComponent<ParticleSystem>().Play();
-					particleSystem2_3.GetComponent<ParticleSystem>().Play();
-					particleSystem3_3.GetComponent<ParticleSystem>().Play();
+					particleSystem1_3.Play();
+					particleSystem2_3.Play();
+					particleSystem3_3.Play();
 					numberOfStars.text = GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel] + "/5";
 					break;
 				case 4:
-					particleSystem1_4.GetComponent<ParticleSystem>().Play();
-					particleSystem2_4.GetComponent<ParticleSystem>().Play();
-					particleSystem3_4.GetComponent<ParticleSystem>().Play();
+					particleSystem1_4.Play();
+					particleSystem2_4.Play();
+					particleSystem3_4.Play();
 					numberOfStars.text = GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel] + "/5";
 					break;
 				case 5:
-					particleSystem1_5.GetComponent<ParticleSystem>().Play();
-					particleSystem2_5.GetComponent<ParticleSystem>().Play();
-					particleSystem3_5.GetComponent<ParticleSystem>().Play();
+					particleSystem1_5.Play();
+					particleSystem2_5.Play();
+					particleSystem3_5.Play();
 					numberOfStars.text = GeneralSettings.starsWonInLevel[GeneralSettings.currentLevel] + "/5";
 					break;
 				default:
@@ -85,33 +85,33 @@ public class ShowNextStarInfoAnimEvent : MonoBehaviour
 			switch (GeneralSettings.world2StarsWonInLevel[GeneralSettings.world2CurrentLevel])
 			{
 				case 1:
-					particleSystem1_1.GetComponent<ParticleSystem>().Play();
-					particleSystem2_1.GetComponent<ParticleSystem>().Play();
-					particleSystem3_1.GetComponent<ParticleSystem>().Play();
+					particleSystem1_1.Play();
+					particleSystem2_1.Play();
+					particleSystem3_1.Play();
 					numberOfStars.text = GeneralSettings.world2StarsWonInLevel[GeneralSettings.world2CurrentLevel] + "/5";
 					break;
 				case 2:
-					particleSystem1_2.GetComponent<ParticleSystem>().Play();
-					particleSystem2_2.GetComponent<ParticleSystem>().Play();
-					particleSystem3_2.GetComponent<ParticleSystem>().Play();
+					particleSystem1_2.Play();
+					particleSystem2_2.Play();
+					particleSystem3_2.Play();
 					numberOfStars.text = GeneralSettings.world2StarsWonInLevel[GeneralSettings.world2CurrentLevel] + "/5";
 					break;
 				case 3:
-					particleSystem1_3.GetComponent<ParticleSystem>().Play();
-					particleSystem2_3.GetComponent<ParticleSystem>().Play();
-					particleSystem3_3.GetComponent<ParticleSystem>().Play();
+					particleSystem1_3.Play();
+					particleSystem2_3.Play();
+					particleSystem3_3.Play();
 					numberOfStars.text = GeneralSettings.world2StarsWonInLevel[GeneralSettings.world2CurrentLevel] + "/5";
 					break;
 				case 4:
-					particleSystem1_4.GetComponent<ParticleSystem>().Play();
-					particleSystem2_4.GetComponent<ParticleSystem>().Play();
-					particleSystem3_4.GetComponent<ParticleSystem>().Play();
+					particleSystem1_4.Play();
+					particleSystem2_4.Play();
+					particleSystem3_4.Play();
 					numberOfStars.text = GeneralSettings.world2StarsWonInLevel[GeneralSettings.world2CurrentLevel] + "/5";
 					break;
 				case 5:
-					particleSystem1_5.GetComponent<ParticleSystem>().Play();
-					particleSystem2_5.GetComponent<ParticleSystem>().Play();
-					particleSystem3_5.GetComponent<ParticleSystem>().Play();
+					particleSystem1_5.Play();
+					particleSystem2_5.Play();
+					particleSystem3_5.Play();
 					numberOfStars.text = GeneralSettings.world2StarsWonInLevel[GeneralSettings.world2CurrentLevel] + "/5";
 					break;
 				default:

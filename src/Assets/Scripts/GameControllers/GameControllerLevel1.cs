@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class GameControllerLevel1 : GameControllerBaseClass
  { 
-	private static Dictionary<string, int> dm;
 
 		public override void EnableCollider() {
 			

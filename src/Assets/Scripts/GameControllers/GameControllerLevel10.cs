@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class GameControllerLevel10 : GameControllerBaseClass
  { 
-	private static Dictionary<string, int> dn;
 
 		public override void EnableCollider() {
 			

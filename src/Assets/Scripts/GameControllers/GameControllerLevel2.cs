@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class GameControllerLevel2 : GameControllerBaseClass
  { 
-	private static Dictionary<string, int> dp;
 
 		public override void EnableCollider() {
 			

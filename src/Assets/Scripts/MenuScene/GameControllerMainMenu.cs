@@ -160,7 +160,7 @@ public class GameControllerMainMenu : MonoBehaviour
                 playButtons[i - 1].SetActive(true);
                 locks[i - 1].SetActive(false);
 
-                ((Animator) levels[i].transform.GetChild(0).GetComponentInChildren(typeof(Animator)))
+                levels[i].transform.GetChild(0).GetComponentInChildren<Animator>()
                     .Play(unlockedLevelStateHash, -1, 0f);
 
 
@@ -177,7 +177,7 @@ public class GameControllerMainMenu : MonoBehaviour
                 playButtons[i - 1].SetActive(true);
                 locks[i - 1].SetActive(false);
 
-                ((Animator) levels[i].transform.GetChild(0).GetComponentInChildren(typeof(Animator)))
+                levels[i].transform.GetChild(0).GetComponentInChildren<Animator>()
                     .Play(unlockedLevelStateHash, -1, 0f);
 
                 _horizontalScrollSnap.ScreensContainer.localPosition =
@@ -225,7 +225,7 @@ public class GameControllerMainMenu : MonoBehaviour
 
         locks[i - 1].GetComponentInChildren<Animation>().Play();
 
-        ((Animator) levels[i].transform.GetChild(0).GetComponentInChildren(typeof(Animator)))
+        levels[i].transform.GetChild(0).GetComponentInChildren<Animator>()
             .Play(unlockLevelsStateHash, -1, 0f);
 
         yield return new WaitForSeconds(1.3f);
@@ -243,7 +243,7 @@ public class GameControllerMainMenu : MonoBehaviour
             PlayerPrefs.SetInt("isCharacterMenuShown1x", Variables.isCharacterMenuShown1x);
             PlayerPrefs.Save();
             gameControllerMenu.menus.characterMenu.GetComponent<CharacterMenu>().CharacterMenuPhases =
-                global::Enums.CharacterMenuPhases.SHOW_1;
+                Enums.CharacterMenuPhases.SHOW_1;
             menuManagerScript.DisableObject(gameControllerMenu.menus.settingsSubMenu);
             menuManagerScript.ShowMenuWithoutClosePreviousMenu(gameControllerMenu.menus.characterMenu);
         }
@@ -253,7 +253,7 @@ public class GameControllerMainMenu : MonoBehaviour
             PlayerPrefs.SetInt("isCharacterMenuShown2x", Variables.isCharacterMenuShown2x);
             PlayerPrefs.Save();
             gameControllerMenu.menus.characterMenu.GetComponent<CharacterMenu>().CharacterMenuPhases =
-                global::Enums.CharacterMenuPhases.SHOW_2;
+                Enums.CharacterMenuPhases.SHOW_2;
             menuManagerScript.DisableObject(gameControllerMenu.menus.settingsSubMenu);
             menuManagerScript.ShowMenuWithoutClosePreviousMenu(gameControllerMenu.menus.characterMenu);
         }
@@ -289,7 +289,7 @@ public class GameControllerMainMenu : MonoBehaviour
             PlayerPrefs.Save();
 
             gameControllerMenu.menus.characterMenu.GetComponent<CharacterMenu>().CharacterMenuPhases =
-                global::Enums.CharacterMenuPhases.SHOW_3;
+                Enums.CharacterMenuPhases.SHOW_3;
 
             menuManagerScript.DisableObject(gameControllerMenu.menus.settingsSubMenu);
             menuManagerScript.ShowMenuWithoutClosePreviousMenu(gameControllerMenu.menus.characterMenu);

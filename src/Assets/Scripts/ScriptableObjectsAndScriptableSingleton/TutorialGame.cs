@@ -148,10 +148,10 @@ public class TutorialGame : MonoBehaviour
 
                 gameController.FillCombo();
                 if (SoundManager.Instance.soundOnOff == 1) {
-                    if (result.gameObject.GetComponentInChildren(typeof(AudioSource)) == null) {
+                    if (result.gameObject.GetComponentInChildren<AudioSource>() == null) {
                         SoundManager.Instance.SoundCorrectPlay();
                     } else {
-                        (result.gameObject.GetComponentInChildren(typeof(AudioSource)) as AudioSource).Play();
+                        result.gameObject.GetComponentInChildren<AudioSource>().Play();
                     }
                 }
                 gameController.DisableHint();

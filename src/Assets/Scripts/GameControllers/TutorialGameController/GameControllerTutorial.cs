@@ -129,7 +129,7 @@ public class GameControllerTutorial : MonoBehaviour
         }
     }
 
-    public System.Collections.IEnumerator WaitForAnimation(Animator animator)
+    public IEnumerator WaitForAnimation(Animator animator)
     {
         AnimatorStateInfo stateInfo;
         do
