@@ -164,7 +164,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
             {
                 if (GeneralSettings.keysToNotRepeat.Count != 0)
                 {
-                    if (GeneralSettings.gameNumberInLevel[(int)level] == 1) // if this is first game in a level clear this list in case user return to main menu.
+                    if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE) // if this is first game in a level clear this list in case user return to main menu.
                     {
                         for (int i = GeneralSettings.keysToNotRepeat.Count - 1; i >= 0; i--)    // clear all this list
                         {
@@ -182,7 +182,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
 
                 if (GeneralSettings.keysToRepeat.Count != 0)
                 {
-                    if (GeneralSettings.gameNumberInLevel[(int)level] == 1)
+                    if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE)
                     {
                         for (int i = GeneralSettings.keysToRepeat.Count - 1; i >= 0; i--)
                         {
@@ -198,14 +198,14 @@ public class LevelXGameXBaseClass: MonoBehaviour
                     }
                 }
 
-                if (GeneralSettings.gameNumberInLevel[(int)level] == 1)
+                if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE)
                 {
                     for (int i = keys.Count - 1; i >= 4; i--)
                     {
                         keys.RemoveAt(i); // removing elements of the list
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 2)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_TWO)
                 {
                     if (GeneralSettings.keysToRepeat.Count == 2)
                     {
@@ -222,7 +222,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         }
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 3)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_THREE)
                 {
                     if (GeneralSettings.keysToRepeat.Count == 2)
                     {
@@ -239,7 +239,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         }
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 4)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FOUR)
                 {
                     if (GeneralSettings.keysToRepeat.Count == 2)
                     {
@@ -256,7 +256,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         }
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 5)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FIVE)
                 {
                     if (GeneralSettings.keysToRepeat.Count == 2)
                     {
@@ -275,7 +275,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         GeneralSettings.keysToNotRepeat = new List<string>(); // removing elements of the list
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 6)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_SIX)
                 {
                     if (GeneralSettings.keysToRepeat.Count == 2)
                     {
@@ -315,7 +315,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
             {
                 if (GeneralSettings.keysToNotRepeatWorldTwo.Count != 0)
                 {
-                    if (GeneralSettings.world2GameNumberInLevel[(int)level] == 1) // if this is first game in a level clear this list in case user return to main menu.
+                    if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE) // if this is first game in a level clear this list in case user return to main menu.
                     {
                         for (int i = GeneralSettings.keysToNotRepeatWorldTwo.Count - 1; i >= 0; i--)    // clear all this list
                         {
@@ -333,7 +333,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
 
                 if (GeneralSettings.keysToRepeatWorldTwo.Count != 0)
                 {
-                    if (GeneralSettings.world2GameNumberInLevel[(int)level] == 1)
+                    if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE)
                     {
                         for (int i = GeneralSettings.keysToRepeatWorldTwo.Count - 1; i >= 0; i--)
                         {
@@ -349,14 +349,14 @@ public class LevelXGameXBaseClass: MonoBehaviour
                     }
                 }
 
-                if (GeneralSettings.world2GameNumberInLevel[(int)level] == 1)
+                if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE)
                 {
                     for (int i = keysWorldTwo.Count - 1; i >= 4; i--)
                     {
                         keysWorldTwo.RemoveAt(i); // removing elements of the list
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 2)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_TWO)
                 {
                     if (GeneralSettings.keysToRepeatWorldTwo.Count == 2)
                     {
@@ -373,7 +373,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         }
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 3)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_THREE)
                 {
                     if (GeneralSettings.keysToRepeatWorldTwo.Count == 2)
                     {
@@ -390,7 +390,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         }
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 4)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FOUR)
                 {
                     if (GeneralSettings.keysToRepeatWorldTwo.Count == 2)
                     {
@@ -407,7 +407,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         }
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 5)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FIVE)
                 {
                     if (GeneralSettings.keysToRepeatWorldTwo.Count == 2)
                     {
@@ -426,7 +426,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
                         GeneralSettings.keysToNotRepeatWorldTwo = new List<string>(); // removing elements of the list
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 6)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_SIX)
                 {
                     if (GeneralSettings.keysToRepeatWorldTwo.Count == 2)
                     {
@@ -544,44 +544,44 @@ public class LevelXGameXBaseClass: MonoBehaviour
         {
             if (GeneralSettings.currentLevel == (int)level)
             {
-                if (GeneralSettings.gameNumberInLevel[(int)level] == 1)
+                if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE)
                 {
-                    if (gameController.numberOfHiddenObjects == 4)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_ONE)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 2)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_TWO)
                 {
-                    if (gameController.numberOfHiddenObjects == 6)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_TWO)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 3)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_THREE)
                 {
-                    if (gameController.numberOfHiddenObjects == 8)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_THREE)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 4)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FOUR)
                 {
-                    if (gameController.numberOfHiddenObjects == 10)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_FOUR)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 5)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FIVE)
                 {
-                    if (gameController.numberOfHiddenObjects == 12)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_FIVE)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.gameNumberInLevel[(int)level] == 6)
+                else if (GeneralSettings.gameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_SIX)
                 {
-                    if (gameController.numberOfHiddenObjects == 12)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_SIX)
                     {
                         SetWinParameters();
                     }
@@ -591,7 +591,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
             {
                 if (levelTA != Enums.WorldLevels.NULL)      // if true, this is a method for Time Attack. Access this method if this is Time Attack in gallery by world and level.
                 {
-                    if (GeneralSettings.gameNumberInLevel[(int)levelTA] == 1)   // since this game is in TA being in diferent levels, check in this way is it season 1
+                    if (GeneralSettings.gameNumberInLevel[(int)levelTA] == (int)Enums.NumberOfGames.GAME_TA)   // since this game is in TA being in diferent levels, check in this way is it season 1
                     {
                         if (gameController.TimeInt == 0)
                         {
@@ -605,44 +605,44 @@ public class LevelXGameXBaseClass: MonoBehaviour
         {
             if (GeneralSettings.world2CurrentLevel == (int)level)
             {
-                if (GeneralSettings.world2GameNumberInLevel[(int)level] == 1)
+                if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_ONE)
                 {
-                    if (gameController.numberOfHiddenObjects == 4)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_ONE)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 2)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_TWO)
                 {
-                    if (gameController.numberOfHiddenObjects == 6)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_TWO)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 3)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_THREE)
                 {
-                    if (gameController.numberOfHiddenObjects == 8)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_THREE)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 4)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FOUR)
                 {
-                    if (gameController.numberOfHiddenObjects == 10)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_FOUR)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 5)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_FIVE)
                 {
-                    if (gameController.numberOfHiddenObjects == 12)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_FIVE)
                     {
                         SetWinParameters();
                     }
                 }
-                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == 6)
+                else if (GeneralSettings.world2GameNumberInLevel[(int)level] == (int)Enums.NumberOfGames.GAME_SIX)
                 {
-                    if (gameController.numberOfHiddenObjects == 12)
+                    if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_SIX)
                     {
                         SetWinParameters();
                     }
@@ -652,7 +652,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
             {
                 if (levelTA != Enums.WorldLevels.NULL)      // if true, this is a method for Time Attack. Access this method if this is Time Attack in gallery by world and level.
                 {
-                    if (GeneralSettings.world2GameNumberInLevel[(int)levelTA] == 1)   // since this game is in TA being in diferent levels, check in this way is it season 1
+                    if (GeneralSettings.world2GameNumberInLevel[(int)levelTA] == (int)Enums.NumberOfGames.GAME_TA)   // since this game is in TA being in diferent levels, check in this way is it season 1
                     {
                         if (gameController.TimeInt == 0)
                         {
@@ -673,7 +673,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
         {
             if (GeneralSettings.currentLevel == (int)level)
             {
-                if (GeneralSettings.gameNumberInLevel[(int)level] < 6)
+                if (GeneralSettings.gameNumberInLevel[(int)level] < (int)Enums.NumberOfGames.GAME_SIX)
                 {
                     GeneralSettings.gameNumberInLevel[(int)level]++;
                 }
@@ -691,7 +691,7 @@ public class LevelXGameXBaseClass: MonoBehaviour
         {
             if (GeneralSettings.world2CurrentLevel == (int)level)
             {
-                if (GeneralSettings.world2GameNumberInLevel[(int)level] < 6)
+                if (GeneralSettings.world2GameNumberInLevel[(int)level] < (int)Enums.NumberOfGames.GAME_SIX)
                 {
                     GeneralSettings.world2GameNumberInLevel[(int)level]++;
                 }

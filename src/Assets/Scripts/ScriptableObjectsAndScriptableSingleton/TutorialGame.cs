@@ -79,7 +79,7 @@ public class TutorialGame : MonoBehaviour
     }
 
     void Win() {
-        if (gameController.numberOfHiddenObjects == 6) {
+        if (gameController.numberOfHiddenObjects == (int)Enums.NumberOfHiddenObjectsInGame.HO_GAME_TUTORIAL) {
             SetWinParameters();
         }
     }

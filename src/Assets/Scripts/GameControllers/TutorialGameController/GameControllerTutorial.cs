@@ -386,7 +386,7 @@ public class GameControllerTutorial : MonoBehaviour
     {
         if (!hints.hintOn)
         {
-            hints.coinsForHintText.text = "-50";
+            hints.coinsForHintText.text = "-" + GeneralSettings.coinsForHint;
             hints.lostCoinsAnimator.Play(hints.lostCoinsState, -1, 0f);
             //If its that part of the first run when box with image shows we must show targeted object on the image and not on the original scene
             if (firstOtherRunElements.tutorialMenu.GetComponent<TutorialMenu>().TutorialPhases != Enums.TutorialPhases.DEFAULT || firstOtherRunElements.tutorialMenu.GetComponent<TutorialMenu>().Counter == 0)
