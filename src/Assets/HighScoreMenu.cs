@@ -27,10 +27,10 @@ public class HighScoreMenu : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine (HisghScoreMenuStart (this.gameObject));	
+		StartCoroutine (HighScoreMenuStart (this.gameObject));	
 	}
 
-	IEnumerator HisghScoreMenuStart(GameObject highScoreMenu) {
+	IEnumerator HighScoreMenuStart(GameObject highScoreMenu) {
 		while (highScoreMenu.activeSelf == false) {
 			yield return null;
 		}

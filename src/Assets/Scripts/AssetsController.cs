@@ -126,10 +126,10 @@ public class AssetsController : MonoBehaviour
 				}
 				else
 				{
-					StartCoroutine (DownloadAssetCrossPromo(loadAfterDownload));
+					StartCoroutine (DownloadAsset(loadAfterDownload));
 				}
 			}
-			else if(typeOfAsset == Enums.TypeOfFilesForDownload.CROSSPROMO_AB && CheckIfCrosspromoCashed()) 
+			else if(typeOfAsset == Enums.TypeOfFilesForDownload.CROSSPROMO_AB && CheckIfCrosspromoCached()) 
 			{
 				LoadBundleFromDisk();
 			}
@@ -156,7 +156,7 @@ public class AssetsController : MonoBehaviour
 				}
 				else
 				{
-					StartCoroutine (DownloadAssetCrossPromo(loadAfterDownload));
+					StartCoroutine (DownloadAsset(loadAfterDownload));
 				}
 			}
 			else if(typeOfAsset == Enums.TypeOfFilesForDownload.CROSSPROMO_AB)
@@ -182,12 +182,12 @@ public class AssetsController : MonoBehaviour
 			{
 				DeleteAllScenesFromDisk();
 			}
-			StartCoroutine (DownloadAssetCrossPromo(loadAfterDownload));
+			StartCoroutine (DownloadAsset(loadAfterDownload));
         }
 
     }
 
-	public IEnumerator DownloadAssetCrossPromo(bool loadAfterDownload)
+	public IEnumerator DownloadAsset(bool loadAfterDownload)
 	{
 		if(typeOfAsset == Enums.TypeOfFilesForDownload.SCENE)
 		{
@@ -380,7 +380,7 @@ public class AssetsController : MonoBehaviour
 
 	public void LoadBundleFromDisk()
 	{
-		StartCoroutine (LoadBundleFromDiskCoroutinue ());
+		StartCoroutine (LoadBundleFromDiskCoroutine ());
 		if(typeOfAsset == Enums.TypeOfFilesForDownload.SCENE)
 		{
 			decompressDone = false;
@@ -394,7 +394,7 @@ public class AssetsController : MonoBehaviour
 		}
 	}
 
-	public IEnumerator LoadBundleFromDiskCoroutinue()
+	public IEnumerator LoadBundleFromDiskCoroutine()
 	{
 		downloadingProgress = 1f;
 		yield return null;
@@ -625,7 +625,7 @@ public class AssetsController : MonoBehaviour
 		}
 	}
 		
-	public bool CheckIfCrosspromoCashed()
+	public bool CheckIfCrosspromoCached()
 	{
 		if(File.Exists(Application.temporaryCachePath + "/cp.unity3d"))
 		{

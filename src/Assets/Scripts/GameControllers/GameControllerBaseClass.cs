@@ -373,7 +373,7 @@ public class GameControllerBaseClass : MonoBehaviour
 	// Call this function from the pause button
 	public void PauseGame()
 	{
-		if (CheckForACtiveHO() == true)
+		if (CheckForActiveHO() == true)
 		{
 			SoundManager.Instance.BackgroundMusicStop();            // Mec sound
 			SoundManager.Instance.BackgroundMenuMusicPlay();        // Menu muzika
@@ -397,7 +397,7 @@ public class GameControllerBaseClass : MonoBehaviour
 		}
 	}
 
-	bool CheckForACtiveHO()
+	bool CheckForActiveHO()
 	{
 		bool foundActive = false;
 

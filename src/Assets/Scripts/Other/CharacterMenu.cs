@@ -26,7 +26,7 @@ public class CharacterMenu : MonoBehaviour {
         }
     }
 
-    private String loremIspum = String.Empty;
+    private String sentence = String.Empty;
 
     private void Awake() {
         FontManager.Instance.ChangeFontForThai();
@@ -45,53 +45,53 @@ public class CharacterMenu : MonoBehaviour {
             case Enums.CharacterMenuPhases.SHOW_1:
                 
                 if (GeneralSettings.starsInWorld[0] == 34) {
-                    loremIspum = LanguageManager.characterMenuShow1_2Singular;
+                    sentence = LanguageManager.characterMenuShow1_2Singular;
                 } else {
-                    loremIspum = LanguageManager.characterMenuShow1_2Plural.Replace("2", (35 - GeneralSettings.starsInWorld[0]) + "");
+                    sentence = LanguageManager.characterMenuShow1_2Plural.Replace("2", (35 - GeneralSettings.starsInWorld[0]) + "");
                 }
 
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
 
                 break;
             case Enums.CharacterMenuPhases.SHOW_2:
 
                 if (GeneralSettings.starsInWorld[0] == 34) {
-                    loremIspum = LanguageManager.characterMenuShow1_2Singular;
+                    sentence = LanguageManager.characterMenuShow1_2Singular;
                 } else {
-                    loremIspum = LanguageManager.characterMenuShow1_2Plural.Replace("2", (35 - GeneralSettings.starsInWorld[0]) + "");
+                    sentence = LanguageManager.characterMenuShow1_2Plural.Replace("2", (35 - GeneralSettings.starsInWorld[0]) + "");
                 }
 
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
 
                 break;
             case Enums.CharacterMenuPhases.SHOW_3:
-                loremIspum = LanguageManager.characterMenuShow3;
+                sentence = LanguageManager.characterMenuShow3;
 
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
 
                 break;
             case Enums.CharacterMenuPhases.SHOW_4:
 
                 if (AssetsController.Instance.getAssetBundle() != null) {
-                    loremIspum = LanguageManager.characterMenuMoreSimilarGames;
+                    sentence = LanguageManager.characterMenuMoreSimilarGames;
                 } else {
-                    loremIspum = LanguageManager.quitGame;
+                    sentence = LanguageManager.quitGame;
                 }
 
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
 
                 break;
         }
 
-        StartCoroutine(AnimateText(loremIspum));
+        StartCoroutine(AnimateText(sentence));
     }
 
     IEnumerator AnimateText(string strComplete, Transform fo = null) {
@@ -119,7 +119,7 @@ public class CharacterMenu : MonoBehaviour {
         skipText.SetActive(false);
         TapToContinueText.SetActive(true);
         nextStepInTutorialButton.interactable = true;
-        frameText.text = loremIspum;
+        frameText.text = sentence;
         if (CharacterMenuPhases == Enums.CharacterMenuPhases.SHOW_4) {
             nextStepInTutorialButton.interactable = false;
             TapToContinueText.SetActive(false);

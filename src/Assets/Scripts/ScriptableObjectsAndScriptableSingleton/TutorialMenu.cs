@@ -40,7 +40,7 @@ public class TutorialMenu : MonoBehaviour {
 
     private float waitTime = 0.02f;
 
-    private string loremIspum = string.Empty;
+    private string sentence = string.Empty;
     public Enums.TutorialPhases TutorialPhases {
         get {
             return tutorialPhases;
@@ -87,73 +87,73 @@ public class TutorialMenu : MonoBehaviour {
 
         switch (TutorialPhases) {
             case Enums.TutorialPhases.HIDDEN_OBJECTS:
-                loremIspum = LanguageManager.tutorialSentenceHiddenObjects;
+                sentence = LanguageManager.tutorialSentenceHiddenObjects;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
                 tapHandAnimator.gameObject.SetActive(false);
                 focusedObject = gameController.hiddenObjectsInThisGame[0].transform;
-                StartCoroutine(AnimateText(loremIspum, focusedObject));
+                StartCoroutine(AnimateText(sentence, focusedObject));
                 break;
             case Enums.TutorialPhases.HINT:
-                loremIspum = LanguageManager.tutorialSentenceHint;
+                sentence = LanguageManager.tutorialSentenceHint;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
                 tapHandAnimator.gameObject.SetActive(false);
                 zoomHandAnimator.gameObject.SetActive(false);
                 focusedObject = focusedHint;
                 HelperClass.DisableCollidersOnScene(gameController.hiddenObjectsInThisGame);
-                StartCoroutine(AnimateText(loremIspum, focusedObject));
+                StartCoroutine(AnimateText(sentence, focusedObject));
                 break;
             case Enums.TutorialPhases.ZOOM_IN:
-                loremIspum = LanguageManager.tutorialSentenceZoomIn;
+                sentence = LanguageManager.tutorialSentenceZoomIn;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
                 cameraZoomTutorialScript.enabled = true;
                 focusedObject = centerTransform;
                 HelperClass.DisableCollidersOnScene(gameController.hiddenObjectsInThisGame);
-                StartCoroutine(AnimateText(loremIspum));
+                StartCoroutine(AnimateText(sentence));
                 cutoutCircleAnimator.SetTrigger(cutoutCircleinvisibleStateHash);
                 break;
 
             case Enums.TutorialPhases.PAN:
-                loremIspum = LanguageManager.tutorialSentencePan;
+                sentence = LanguageManager.tutorialSentencePan;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
                 tapHandAnimator.gameObject.SetActive(false);
                 zoomHandAnimator.gameObject.SetActive(false);
                 cameraZoomTutorialScript.enabled = true;
                 focusedObject = centerTransform;
-                StartCoroutine(AnimateText(loremIspum));
+                StartCoroutine(AnimateText(sentence));
                 cutoutCircleAnimator.SetTrigger(cutoutCircleinvisibleStateHash);
                 break;
             case Enums.TutorialPhases.ZOOM_OUT:
-                loremIspum = LanguageManager.tutorialSentenceZoomOut;
+                sentence = LanguageManager.tutorialSentenceZoomOut;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
                 tapHandAnimator.gameObject.SetActive(false);
                 zoomHandAnimator.gameObject.SetActive(false);
                 cameraZoomTutorialScript.enabled = true;
                 focusedObject = Camera.main.transform;
-                StartCoroutine(AnimateText(loremIspum));
+                StartCoroutine(AnimateText(sentence));
                 Counter += 1;
                 cutoutCircleAnimator.SetTrigger(cutoutCircleinvisibleStateHash);
                 break;
             case Enums.TutorialPhases.DEFAULT:
-                loremIspum = LanguageManager.tutorialSentenceDefault;
+                sentence = LanguageManager.tutorialSentenceDefault;
                 if (PlayerPrefs.GetString("choosenLanguage") == "_th") {
-                    loremIspum = ThaiFontAdjuster.Adjust(loremIspum);
+                    sentence = ThaiFontAdjuster.Adjust(sentence);
                 }
                 tapHandAnimator.gameObject.SetActive(false);
                 zoomHandAnimator.gameObject.SetActive(false);
                 if (Variables.isTablet) {
                     HelperClass.DisableCollidersOnScene(gameController.hiddenObjectsInThisGame);
                 }
-                StartCoroutine(AnimateText(loremIspum));               
+                StartCoroutine(AnimateText(sentence));               
                 Counter += 1;
                 cutoutCircleAnimator.gameObject.SetActive(false);
                 break;
@@ -178,7 +178,7 @@ public class TutorialMenu : MonoBehaviour {
         skipText.SetActive(false);
         TapToContinueText.SetActive(true);
         nextStepInTutorialButton.interactable = true;
-        frameText.text = loremIspum;
+        frameText.text = sentence;
     }
 
     public void PlayFocusBtn() {

@@ -19,18 +19,18 @@ public class NativeAdClass : MonoBehaviour
     public Button callToActionButton;
     bool isGameObjectRegisteredForImpression;
     bool isCrossPromoPictureShown;
-    Coroutine uc;
+    Coroutine updateCoroutine;
 
     void OnEnable()
     {
         isGameObjectRegisteredForImpression = isCrossPromoPictureShown = false;
         if (GeneralSettings.numberOfStarts > 1)
         {
-            uc = StartCoroutine(UpdateCorutine());
+            updateCoroutine = StartCoroutine(UpdateCoroutine());
         }
     }
 
-    private IEnumerator UpdateCorutine()
+    private IEnumerator UpdateCoroutine()
     {
         var delay = new WaitForSeconds(0.1f);
         while (true)
@@ -105,9 +105,9 @@ public class NativeAdClass : MonoBehaviour
 
     void OnDestroy()
     {
-        if (uc != null)
+        if (updateCoroutine != null)
         {
-            StopCoroutine(uc);
+            StopCoroutine(updateCoroutine);
         }
     }
 }
