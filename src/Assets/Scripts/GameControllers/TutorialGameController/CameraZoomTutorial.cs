@@ -100,13 +100,13 @@ public class CameraZoomTutorial : MonoBehaviour
         {
             if (linkedCamera.orthographicSize == minCameraSize && isStartZoomingOut == false && isStartZoomingIn == false)
             {
-                isStartZoomingIn = true;
-                StartCoroutine(ZoomIn());
+                isStartZoomingOut = true;
+                StartCoroutine(ZoomOut());
             }
             else if (linkedCamera.orthographicSize == maxCameraSize && isStartZoomingIn == false && isStartZoomingOut == false)
             {
-                isStartZoomingOut = true;
-                StartCoroutine(ZoomOut());
+                isStartZoomingIn = true;
+                StartCoroutine(ZoomIn());
             }
         }
         else if (Input.touchCount == 2)
@@ -118,7 +118,7 @@ public class CameraZoomTutorial : MonoBehaviour
         }
     }
 
-    IEnumerator ZoomIn()
+    IEnumerator ZoomOut()
     {
         while (elapsedTime < totalTime)
         {
@@ -138,12 +138,12 @@ public class CameraZoomTutorial : MonoBehaviour
             yield return null;
         }
         elapsedTime = 0f;
-        isStartZoomingIn = false;
+        isStartZoomingOut = false;
 
         gameController.menuManager.ShowMenu(gameController.firstOtherRunElements.tutorialMenu);
     }
 
-    IEnumerator ZoomOut()
+    IEnumerator ZoomIn()
     {
         while (elapsedTime < totalTime)
         {
@@ -162,7 +162,7 @@ public class CameraZoomTutorial : MonoBehaviour
             yield return null;
         }
         elapsedTime = 0f;
-        isStartZoomingOut = false;
+        isStartZoomingIn = false;
 
         gameController.menuManager.ShowMenu(gameController.firstOtherRunElements.tutorialMenu);
     }
